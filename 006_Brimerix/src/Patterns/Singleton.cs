@@ -1,0 +1,34 @@
+using Brimerix.Errors;
+using Brimerix.UiCommon;
+using System;
+
+namespace Brimerix.Patterns
+{
+    /// <summary>
+    /// Lazily creates T through its non-public parameterless constructor on first access; the check
+    /// and assignment are not synchronized, so concurrent first access can create two instances.
+    /// </summary>
+    public abstract class Singleton<T> where T : class
+    {
+        public static T Instance
+        {
+            get
+            {
+                T instance = Singleton<T>._instance;
+                if (((object)instance == null))
+                {
+                    instance = (Activator.CreateInstance(typeof(T), true) as T);
+                    Singleton<T>._instance = instance;
+                }
+                return instance;
+            }
+            // Lets a subclass replace the instance, for example with one built on a different
+            // store.
+            protected set { Singleton<T>._instance = value; }
+        }
+        private static T _instance;
+        protected Singleton() 
+        {
+        }
+    }
+}

@@ -1,0 +1,52 @@
+using Brimerix.UiCommon;
+using Brimerix.WebPhoneClient.PipeAppService;
+using System;
+using Windows.Foundation.Collections;
+
+
+namespace Brimerix.WebPhoneClient.SysEvents
+{
+    /// <summary>
+    /// Forwards each WinMessageSink event to the service as a "SystemEvent" message whose "event"
+    /// is one of deviceChange, sleep, wakeup or sessionEnd.
+    /// </summary>
+    public class SystemEventSender
+    {
+        private readonly WinMessageSink _messageSink;
+        private readonly IPipeAppServiceManager _pipeAppService;
+
+        public SystemEventSender(IPipeAppServiceManager pipeAppService)
+        {
+            _messageSink = new WinMessageSink();
+            _messageSink.OnDeviceChange += () => { OnSystemEvent("deviceChange"); };
+            _messageSink.OnSleep += () => { OnSystemEvent("sleep"); };
+            _messageSink.OnWakeup += () => { OnSystemEvent("wakeup"); };
+            _messageSink.OnSessionEnd += () => { OnSystemEvent("sessionEnd"); };
+            _pipeAppService = pipeAppService;
+        }
+
+        public void Start()
+        {
+            _messageSink.Start();
+        }
+
+        public void Stop()
+        {
+            _messageSink.Stop();
+        }
+
+        // Send System Event through app service to service
+        private async void OnSystemEvent(string eve)
+        {
+            Logger.Log($"Trying to send {eve} event through app service");
+            if (await _pipeAppService.SendEvent(new ValueSet() { { "class", "SystemEvent" }, { "event", eve } }))
+            {
+                Logger.Log($"Sent {eve} event through app service");
+            }
+            else
+            {
+                Logger.Log(level_enum.error, $"Failed to send {eve} event");
+            }
+        }
+    }
+}
