@@ -4,11 +4,12 @@ namespace Brimerix.Logging
     {
         /// <summary>
         /// Keeps the last folder and file name without the 3-character extension, e.g.
-        /// C:\src\Tasks\AsyncLock.cs gives "Tasks.AsyncLock". Needs at least one backslash in the
-        /// path.
+        /// C:\src\Tasks\AsyncLock.cs gives "Tasks.AsyncLock". Needs at least one backslash or slash
+        /// in the path.
         /// </summary>
         public static string FileToTag(string file)
         {
+            file = file.Replace('/', '\\');
             int afterFolder = file.LastIndexOf('\\');
             var beforeFolder = file.LastIndexOf('\\', afterFolder - 1);
             beforeFolder++;
