@@ -123,7 +123,7 @@ namespace MagicTap
     /// errors; every native call except the early state checks runs under _mutex so calls into the
     /// service never overlap.
     /// </summary>
-    public class EllipticLabsSensor : IDisposable
+    public class EllipticLabsSensor : IDisposable, ITapSensorTrigger
     {
         public enum ServiceState
         {
@@ -145,6 +145,18 @@ namespace MagicTap
 
         public event Action OnTapEvent;
         public event Action<bool> OnStateChanged;
+
+        event Action ITapSensorTrigger.Triggered
+        {
+            add { OnTapEvent += value; }
+            remove { OnTapEvent -= value; }
+        }
+
+        event Action<bool> ITapSensorTrigger.StateChanged
+        {
+            add { OnStateChanged += value; }
+            remove { OnStateChanged -= value; }
+        }
 
         public ServiceState State { get; private set; }
         public EllipticLabsRpcInterop.ELABS_SENSOR_STATE SensorState { get; private set; }
@@ -204,13 +216,28 @@ namespace MagicTap
             return result;
         }
 
+        Task<bool> ITapSensorTrigger.Start()
+        {
+            return Open();
+        }
+
+        Task ITapSensorTrigger.Stop()
+        {
+            return Close();
+        }
+
+        Task<bool> ITapSensorTrigger.DebugSimulationMode(bool enable)
+        {
+            return DebugSetSimulationMode(enable);
+        }
+
         public async Task<bool> Close()
         {
             LogFunction();
             // Read without the lock, so a concurrent Open can still change State after this check.
             if (State == ServiceState.Uninitialized)
             {
-                Log(level_enum.warning, "No need to close a service that is not initialized");
+                Log(level_enum.warn, "No need to close a service that is not initialized");
                 return true;
             }
             return await _mutex.InvokeWithResultLocked(() =>
@@ -224,7 +251,7 @@ namespace MagicTap
             LogFunction();
             if (State != ServiceState.Ready)
             {
-                Log(level_enum.error, "Cannot get Tap service version if not ready");
+                Log(level_enum.err, "Cannot get Tap service version if not ready");
                 return "";
             }
             return await _mutex.InvokeWithResultLocked(() =>
@@ -242,18 +269,18 @@ namespace MagicTap
                         _incompatibleServiceVersion = !sb.ToString().StartsWith(SVC_VERSION_MJR + ".");
                         if (_incompatibleServiceVersion)
                         {
-                            Log(level_enum.error, $"Tap service version is not supported. Version is: {sb}, expected to start with major number {SVC_VERSION_MJR}");
+                            Log(level_enum.err, $"Tap service version is not supported. Version is: {sb}, expected to start with major number {SVC_VERSION_MJR}");
                         }
                         return sb.ToString();
                     }
                     else
                     {
-                        Log(level_enum.error, $"Failed to get Tap service version: 0x{result:X8}");
+                        Log(level_enum.err, $"Failed to get Tap service version: 0x{result:X8}");
                     }
                 }
                 catch (Exception ex)
                 {
-                    Log(level_enum.error, $"Exception while getting Tap service version: '{ex.Message}'");
+                    Log(level_enum.err, $"Exception while getting Tap service version: '{ex.Message}'");
                 }
                 return "";
             }, "");
@@ -264,7 +291,7 @@ namespace MagicTap
             LogFunction();
             if (State != ServiceState.Ready)
             {
-                Log(level_enum.error, "Cannot handle mobile tap if not ready");
+                Log(level_enum.err, "Cannot handle mobile tap if not ready");
                 return false;
             }
             return await _mutex.InvokeWithResultLocked(() =>
@@ -280,7 +307,7 @@ namespace MagicTap
                     }
                     else
                     {
-                        Log(level_enum.error, $"Failed to send tap to service: 0x{result:X8}'");
+                        Log(level_enum.err, $"Failed to send tap to service: 0x{result:X8}'");
                         // A failed send drops Ready, so later sends are refused until Open is
                         // called again.
                         UpdateComponentState(ServiceState.Failed);
@@ -289,7 +316,7 @@ namespace MagicTap
                 }
                 catch (Exception ex)
                 {
-                    Log(level_enum.error, $"Exception while handling mobile tap: '{ex.Message}'");
+                    Log(level_enum.err, $"Exception while handling mobile tap: '{ex.Message}'");
                     return false;
                 }
             }, false);
@@ -303,7 +330,7 @@ namespace MagicTap
                 // Unlike the other methods, the Ready check happens inside the lock.
                 if (State != ServiceState.Ready)
                 {
-                    Log(level_enum.error, "Not expected to set tap service to debug mode if not started");
+                    Log(level_enum.err, "Not expected to set tap service to debug mode if not started");
                     return false;
                 }
                 try
@@ -321,7 +348,7 @@ namespace MagicTap
                 }
                 catch (Exception ex)
                 {
-                    Log(level_enum.error, "Exception while " + (enable ? "enabling" : "disabling") + $" debug mode for Tap service: '{ex.Message}'");
+                    Log(level_enum.err, "Exception while " + (enable ? "enabling" : "disabling") + $" debug mode for Tap service: '{ex.Message}'");
                     return false;
                 }
             }, false);
@@ -334,7 +361,7 @@ namespace MagicTap
             // and calls Start once more.
             if (State == ServiceState.Ready)
             {
-                Log(level_enum.warning, "Tap service is already started");
+                Log(level_enum.warn, "Tap service is already started");
                 return true;
             }
             else if (State == ServiceState.Uninitialized)
@@ -348,7 +375,7 @@ namespace MagicTap
                 }
                 catch (Exception ex)
                 {
-                    Log(level_enum.error, $"Exception during initialization: '{ex.Message}'");
+                    Log(level_enum.err, $"Exception during initialization: '{ex.Message}'");
                     // An exception leaves the state Uninitialized rather than Failed, so the next
                     // Open retries Initialize directly.
                     UpdateComponentState(ServiceState.Uninitialized);
@@ -356,7 +383,7 @@ namespace MagicTap
                 }
                 if (result != 0)
                 {
-                    Log(level_enum.error, $"Failed to initialize: 0x{result:X8}");
+                    Log(level_enum.err, $"Failed to initialize: 0x{result:X8}");
                     // A nonzero result goes to Failed, so the next Open calls Close before
                     // retrying.
                     UpdateComponentState(ServiceState.Failed);
@@ -383,12 +410,12 @@ namespace MagicTap
                 }
                 else
                 {
-                    Log(level_enum.error, $"Failed to start tap service: 0x{result:X8}");
+                    Log(level_enum.err, $"Failed to start tap service: 0x{result:X8}");
                 }
             }
             catch (Exception ex)
             {
-                Log(level_enum.error, $"Start tap service failed: '{ex.Message}'");
+                Log(level_enum.err, $"Start tap service failed: '{ex.Message}'");
             }
             // Reached on both a nonzero result and an exception.
             UpdateComponentState(ServiceState.Failed);
@@ -412,12 +439,12 @@ namespace MagicTap
                 }
                 else
                 {
-                    Log(level_enum.error, $"Failed to stop: 0x{result:X8}");
+                    Log(level_enum.err, $"Failed to stop: 0x{result:X8}");
                 }
             }
             catch (Exception ex)
             {
-                Log(level_enum.error, $"Stop tap service failed: '{ex.Message}'");
+                Log(level_enum.err, $"Stop tap service failed: '{ex.Message}'");
             }
             return false;
         }
@@ -441,7 +468,7 @@ namespace MagicTap
             }
             catch (Exception ex)
             {
-                Log(level_enum.error, $"Exception during close: '{ex.Message}'");
+                Log(level_enum.err, $"Exception during close: '{ex.Message}'");
                 return false;
             }
             finally
@@ -469,12 +496,12 @@ namespace MagicTap
                     }
                     else
                     {
-                        Log(level_enum.warning, $"Cannot invoke OnTapEvent: state= {State}");
+                        Log(level_enum.warn, $"Cannot invoke OnTapEvent: state= {State}");
                     }
                 }
                 catch (Exception ex)
                 {
-                    Log(level_enum.error, $"Exception in invocation: '{ex.Message}'");
+                    Log(level_enum.err, $"Exception in invocation: '{ex.Message}'");
                 }
             });
         }

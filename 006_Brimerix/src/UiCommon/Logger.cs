@@ -60,6 +60,19 @@ namespace Brimerix.UiCommon
             LoggerImpl.Log(level_enum.debug, LoggingUtils.FileToTag(file), mtd + "() " + text);
         }
 
+        /// <summary>
+        /// Marks a milestone (KPI) line; logged at info level so it stands out from debug lines.
+        /// </summary>
+        public static void LogKpi(string text, [CallerMemberName] string mtd = "", [CallerFilePath] string file = "")
+        {
+            if (Enabled == false)
+            {
+                return;
+            }
+
+            LoggerImpl.Log(level_enum.info, LoggingUtils.FileToTag(file), mtd + "() KPI " + text);
+        }
+
         public static void LogWithTag(level_enum level, string tag, string text, [CallerMemberName] string mtd = "")
         {
             if (Enabled == false)
