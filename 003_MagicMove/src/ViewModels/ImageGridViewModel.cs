@@ -3,7 +3,6 @@ using MagicMove.Models;
 using MagicMove.Services;
 using MagicMove.Utils.DD;
 using MagicMove.Utils.Enums;
-using MagicMove.Utils.Events;
 using Microsoft.Win32;
 using System;
 using System.Collections.Generic;
@@ -17,7 +16,6 @@ using System.Windows.Data;
 using System.Windows.Input;
 using System.Windows.Threading;
 using MagicMove.Properties;
-using NativeCommands.Interop;
 
 
 namespace MagicMove.ViewModels

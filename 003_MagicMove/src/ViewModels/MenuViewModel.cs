@@ -65,8 +65,8 @@ namespace MagicMove.ViewModels
                     break;
                 case MenuOptionsEnum.OpenSupport:
                     Analytics.Instance.FAQClicked();
-                    // Process.Start with a URL opens it in the default browser on .NET Framework.
-                    Process.Start(SUPPORT_WEB_LINK);
+                    // UseShellExecute lets the shell open the URL in the default browser.
+                    Process.Start(new ProcessStartInfo(SUPPORT_WEB_LINK) { UseShellExecute = true });
                     break;
                 case MenuOptionsEnum.HowItWorks:
                     if (_showHotItWorks != null)
