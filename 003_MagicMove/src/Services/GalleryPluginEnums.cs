@@ -50,6 +50,9 @@ namespace MagicMove.Services
         drag,
         magicMoveClosed,
         pairingRequiredClicked,
-        permissionRequiredClicked
+        permissionRequiredClicked,
+        galleryFooter,
+        wifiError,
+        bluetoothError
     }
 }
