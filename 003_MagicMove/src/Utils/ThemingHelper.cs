@@ -42,12 +42,13 @@ namespace MagicMove.Utils
         }
 
         /// <summary>
-        /// Registers a view's dictionaries for the next theme switch; a view made again replaces
-        /// the one of the same name.
+        /// Merges the current theme into a view's dictionaries and registers them for the next
+        /// theme switch; a view made again replaces the one of the same name.
         /// </summary>
         public static void Add(string viewName, Collection<ResourceDictionary> resources)
         {
             _views[viewName] = resources;
+            UpdateResources(resources);
         }
 
         /// <summary>
