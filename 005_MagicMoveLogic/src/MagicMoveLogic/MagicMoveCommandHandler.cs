@@ -1,6 +1,4 @@
 using Brimerix.UiCommon;
-using Brimerix.Commands;
-using Brimerix.Protocol;
 using Brimerix.Factory;
 using Brimerix.Os;
 

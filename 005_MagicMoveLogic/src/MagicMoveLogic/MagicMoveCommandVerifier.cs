@@ -24,12 +24,12 @@ namespace MagicMoveLogic
 
             if (plugin != PLUGIN_MAGICMOVE)  // verify plugin
             {
-                Logger.Log(level_enum.warning, "Plugin '" + plugin + "' is not MagicMove");
+                Logger.Log(level_enum.warn, "Plugin '" + plugin + "' is not MagicMove");
                 return false;
             }
             if (action != PLUGIN_ACTION_ACTIVATE)  // verify action
             {
-                Logger.Log(level_enum.warning, "Plugin '" + plugin + "' - unknown action '" + action + "'");
+                Logger.Log(level_enum.warn, "Plugin '" + plugin + "' - unknown action '" + action + "'");
                 return false;
             }
             return true;

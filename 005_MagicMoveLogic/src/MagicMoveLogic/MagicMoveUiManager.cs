@@ -1,8 +1,6 @@
-using Brimerix.WIP;
 using System.Windows;
 using MagicMove;
 using MagicMove.Views;
-using Brimerix.Collections;
 using Brimerix.Threading;
 using Brimerix.UiCommon;
 using Brimerix.Factory;

@@ -1,5 +1,3 @@
-using Brimerix.Commands;
-using Brimerix.Protocol.Plugins;
 using System;
 using System.Threading.Tasks;
 using Brimerix.Factory;
