@@ -22,3 +22,55 @@ public enum FocusAssistProfile {
 }
 
 }
+
+namespace Brimerix.Swig.common {
+/// <summary>
+/// Module class of the common library: the native logger's settings and entry points, and the
+/// focus assist state.
+/// </summary>
+public class Common {
+  public static string log_name_prefix {
+    set {
+      CommonPINVOKE.log_name_prefix_set(value);
+    }
+  }
+
+  public static bool log_enable_private {
+    set {
+      CommonPINVOKE.log_enable_private_set(value);
+    }
+  }
+
+  public static level_enum_spdlog log_level {
+    set {
+      CommonPINVOKE.log_level_set((int)value);
+    }
+  }
+
+  public static string log_header {
+    set {
+      CommonPINVOKE.log_header_set(value);
+    }
+  }
+
+  public static string log_folder {
+    set {
+      CommonPINVOKE.log_folder_set(value);
+    }
+  }
+
+  public static void log(level_enum_spdlog level, string tag, string line) {
+    CommonPINVOKE.log((int)level, tag, line);
+  }
+
+  public static void logPrivate(level_enum_spdlog level, string tag, string line) {
+    CommonPINVOKE.logPrivate((int)level, tag, line);
+  }
+
+  public static FocusAssistState getFocusAssistState() {
+    return (FocusAssistState)CommonPINVOKE.getFocusAssistState();
+  }
+
+}
+
+}
