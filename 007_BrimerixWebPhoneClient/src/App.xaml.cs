@@ -96,6 +96,10 @@ namespace Brimerix.WebPhoneClient
 
             LoggerInitializer.Init();
 
+            // Unhandled exceptions are logged from here on; one posted through
+            // MainThreadDispatcher also quits.
+            Singleton<ExceptionHandler>.Instance.QuitApp = () => QuitApp();
+
             ClassContainer.Register();
 
             _uwpWindowOpen = true;
@@ -304,7 +308,7 @@ namespace Brimerix.WebPhoneClient
             // Once quitting has begun, no activation can restart the app service.
             if (_quitting || _willQuit)
             {
-                Logger.Log(level_enum.WARNING, "Already quitting");
+                Logger.Log(level_enum.warn, "Already quitting");
                 return;
             }
                 
@@ -335,7 +339,7 @@ namespace Brimerix.WebPhoneClient
                 // them.
                 if (!_started)
                 {
-                    Logger.Log(level_enum.WARNING, "Not started");
+                    Logger.Log(level_enum.warn, "Not started");
                     return;
                 }
 
@@ -377,7 +381,7 @@ namespace Brimerix.WebPhoneClient
             // A client still alive after the wait is left alone, and no reconnect is made.
             if (UwpProcessController.IsProcessRunning)
             {
-                Logger.Log(level_enum.WARNING, "UWP process is still running. Weird!");
+                Logger.Log(level_enum.warn, "UWP process is still running. Weird!");
                 
                 return;
             }
@@ -424,7 +428,7 @@ namespace Brimerix.WebPhoneClient
 
                     if (_appServiceManager.IsConnected())
                     {
-                        Logger.Log(level_enum.INFO, "Waiting for appservice to be closed");
+                        Logger.Log(level_enum.info, "Waiting for appservice to be closed");
 
                         var stoppedTask = new TaskCompletionSource<bool>();
                         _appServiceManager.ConnectionClosed += () => { stoppedTask.TrySetResult(true); };
@@ -432,11 +436,11 @@ namespace Brimerix.WebPhoneClient
                         // down anyway.
                         await Task.WhenAny(stoppedTask.Task, Task.Delay(3000));
 
-                        Logger.Log(level_enum.INFO, "appservice closed");
+                        Logger.Log(level_enum.info, "appservice closed");
                     }
                 }
 
-                Logger.Log(level_enum.INFO, "starting shutdown sequence");
+                Logger.Log(level_enum.info, "starting shutdown sequence");
 
                 // Null-conditional because command-line quits happen before these objects exist.
                 _audioStateSender?.Stop();
@@ -445,11 +449,11 @@ namespace Brimerix.WebPhoneClient
 
                 Shutdown();
 
-                Logger.Log(level_enum.INFO, "finished shutdown sequence");
+                Logger.Log(level_enum.info, "finished shutdown sequence");
             }
             catch (Exception e)
             {
-                Logger.Log(level_enum.ERROR, "got exception: " + e.ToString());
+                Logger.Log(level_enum.err, "got exception: " + e.ToString());
             }
         }
         

@@ -75,7 +75,7 @@ namespace Brimerix.WebPhoneClient
         private void OnAnyUnhandledException(string method, Exception e)
         {
             // The exception may be null; the message part is then empty.
-            Logger.Log(level_enum.CRITICAL, $"Capturing method: {method}, message: {e?.Message}\r\nException: {e}");
+            Logger.Log(level_enum.critical, $"Capturing method: {method}, message: {e?.Message}\r\nException: {e}");
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Reflection;
 using Brimerix.Swig.common;
+using Brimerix.Os;
 using Brimerix.UiCommon;
 using Windows.Storage;
 using level_enum = Brimerix.UiCommon.level_enum;
@@ -36,7 +37,7 @@ namespace Brimerix.WebPhoneClient
 
             Logger.Enabled = true;
             
-            Logger.Log(level_enum.CRITICAL, log);
+            Logger.Log(level_enum.critical, log);
         }
 
         /// <summary>

@@ -115,7 +115,7 @@ namespace Brimerix.WebPhoneClient
                 int? managedTid = Thread.CurrentThread?.ManagedThreadId;
 
                 // NOTE: the verifier may not be initialized here; do not throw, log the issue as a suppressed error
-                Logger.Log(level_enum.SafeError, $"Error [Suppressed] in VerifyMainThread(): (App)Current)?._mainThreadObj == null, (App)CurrentIsNull: {appCurrentIsNull}, CurrentThreadIsNull: ${currentThreadIsNull}, managedTid: {managedTid}, mainTid: {_mainThreadId}, Stack Trace:\n{stackTrace}");
+                Logger.Log(level_enum.err, $"Error [Suppressed] in VerifyMainThread(): (App)Current)?._mainThreadObj == null, (App)CurrentIsNull: {appCurrentIsNull}, CurrentThreadIsNull: ${currentThreadIsNull}, managedTid: {managedTid}, mainTid: {_mainThreadId}, Stack Trace:\n{stackTrace}");
             }
 
             // IsValueCreated is false on any thread that has not touched the value, so this tells

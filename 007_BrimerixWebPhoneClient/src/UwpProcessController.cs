@@ -1,6 +1,7 @@
 using System;
 using System.Diagnostics;
 using Brimerix.Packaging;
+using Brimerix.Os;
 using Brimerix.UiCommon;
 using WebPhoneUniversalClient.Utils;
 
@@ -63,7 +64,7 @@ namespace Brimerix.WebPhoneClient
             }
             catch (Exception e)
             {
-                Logger.Log(level_enum.ERROR, string.Format("LaunchUiApp exception: {0}", e));
+                Logger.Log(level_enum.err, string.Format("LaunchUiApp exception: {0}", e));
             }
             
             // Reached when there is no alias, Process.Start threw, or it started no new process.

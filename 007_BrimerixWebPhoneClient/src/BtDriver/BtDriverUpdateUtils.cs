@@ -1,3 +1,4 @@
+using Brimerix.Os;
 using Brimerix.UiCommon;
 using System;
 using System.Collections.Generic;
@@ -93,7 +94,7 @@ namespace Brimerix.WebPhoneClient.BtDriver
             }
             catch (Exception e)
             {
-                Logger.Log(level_enum.LEVEL_ERROR, "Exception occurred while trying to run " +
+                Logger.Log(level_enum.err, "Exception occurred while trying to run " +
                     (startInfo.FileName ?? "<null>") + " " + (startInfo.Arguments ?? "<null>") + " with elevation: " + e.Message);
                 return false;
             }
@@ -168,7 +169,7 @@ namespace Brimerix.WebPhoneClient.BtDriver
                     }
                     catch (Exception e)
                     {
-                        Logger.Log(level_enum.LEVEL_ERROR, "Exception occurred while trying to check for Windows updates: " + e.Message);
+                        Logger.Log(level_enum.err, "Exception occurred while trying to check for Windows updates: " + e.Message);
                     }
                     return;
                 }

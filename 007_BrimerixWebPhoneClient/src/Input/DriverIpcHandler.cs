@@ -2,7 +2,6 @@ using System;
 using Brimerix.Swig.bluetooth;
 using Brimerix.Swig.common;
 using Brimerix.Swig.input;
-using Brimerix.WebPhoneClient.HID;
 using Windows.Foundation.Collections;
 using Logger = Brimerix.UiCommon.Logger;
 

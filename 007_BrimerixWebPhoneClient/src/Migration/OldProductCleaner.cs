@@ -151,7 +151,7 @@ namespace Brimerix.WebPhoneClient.Migration
             }
             catch (Exception e)
             {
-                Logger.Log(level_enum.LEVEL_ERROR, "Exception occurred while trying to run " +
+                Logger.Log(level_enum.err, "Exception occurred while trying to run " +
                 (startInfo.FileName ?? "<null>") + ": " + e.Message);
             }
 

@@ -81,7 +81,7 @@ namespace Brimerix.WebPhoneClient.PipeAppService
         }
         else
         {
-          Logger.Log(level_enum.Error, $"Failed, Status={status}");
+          Logger.Log(level_enum.err, $"Failed, Status={status}");
           // Dropping the failed connection lets a later call try again.
           CloseConnectionLocked();
         }
@@ -261,19 +261,19 @@ namespace Brimerix.WebPhoneClient.PipeAppService
       // value equalling "OK". Any failure returns false.
       if (response.Status != AppServiceResponseStatus.Success)
       {
-        Logger.Log(level_enum.Error, $"response status={response.Status}");
+        Logger.Log(level_enum.err, $"response status={response.Status}");
         return false;
       }
 
       if (!response.Message.ContainsKey("Status"))
       {
-        Logger.Log(level_enum.Error, $"failed, no Status key in response");
+        Logger.Log(level_enum.err, $"failed, no Status key in response");
         return false;
       }
 
       if ((string)response.Message["Status"] != "OK")
       {
-        Logger.Log(level_enum.Error, $"failed, Status != OK");
+        Logger.Log(level_enum.err, $"failed, Status != OK");
         return false;
       }
 
@@ -295,7 +295,7 @@ namespace Brimerix.WebPhoneClient.PipeAppService
         // A message is sent only after the client has reported "Connected".
         if (_connection == null || !ConnectedToClient)
         {
-          Logger.Log(level_enum.Warn, "Disconnected");
+          Logger.Log(level_enum.warn, "Disconnected");
           return false;
         }
 
@@ -313,7 +313,7 @@ namespace Brimerix.WebPhoneClient.PipeAppService
         catch (Exception ex)
         {
           // Send failures are logged and reported as false instead of being rethrown.
-          Logger.Log(level_enum.Error, "ex=" + ex.ToStringNoStack());
+          Logger.Log(level_enum.err, "ex=" + ex.ToStringNoStack());
           return false;
         }
       }, false);

@@ -80,7 +80,7 @@ namespace Brimerix.WebPhoneClient.PipeAppService
                 var status = await _listener.ConnectToAppServiceAsync(serviceName, Package.Current.Id.FamilyName);
                 Logger.Log($"status={status}");
                 return status == AppServiceConnectionStatus.Success;
-            });
+            }, false);
         }
         public async Task Stop()
         {
@@ -120,7 +120,7 @@ namespace Brimerix.WebPhoneClient.PipeAppService
                 var result = await _listener.SendClientMessage(container);
                 Logger.Log($"status={result}");
                 return result;
-            });
+            }, false);
         }
 
         public bool IsConnected()

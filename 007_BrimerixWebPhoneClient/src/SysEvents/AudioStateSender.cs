@@ -126,7 +126,7 @@ namespace Brimerix.WebPhoneClient.SysEvents
             }
             else
             {
-                Logger.Log(level_enum.error, "Failed to send event");
+                Logger.Log(level_enum.err, "Failed to send event");
             }
         }
 
@@ -150,7 +150,7 @@ namespace Brimerix.WebPhoneClient.SysEvents
                 }
                 else
                 {
-                    Logger.Log(level_enum.error, $"unknown command");
+                    Logger.Log(level_enum.err, $"unknown command");
                 }
             }
         }

@@ -45,7 +45,7 @@ namespace Brimerix.WebPhoneClient.SysEvents
             }
             else
             {
-                Logger.Log(level_enum.error, $"Failed to send {eve} event");
+                Logger.Log(level_enum.err, $"Failed to send {eve} event");
             }
         }
     }

@@ -120,7 +120,7 @@ namespace Brimerix.WebPhoneClient.SysEvents
             }
             catch (Exception e)
             {
-                Logger.Log(level_enum.error, $"couldn't create hidden window. Exception={e}");
+                Logger.Log(level_enum.err, $"couldn't create hidden window. Exception={e}");
                 return;
             }
 
@@ -135,7 +135,7 @@ namespace Brimerix.WebPhoneClient.SysEvents
             // messages are handled at all.
             if (_lidEventHandle == IntPtr.Zero)
             {
-                Logger.Log(level_enum.error, "couldn't register power settings notification");
+                Logger.Log(level_enum.err, "couldn't register power settings notification");
                 return;
             }
 
@@ -143,7 +143,7 @@ namespace Brimerix.WebPhoneClient.SysEvents
             // Screen notifications are optional; a failure is logged and setup continues.
             if (_ScreenEventHandle == IntPtr.Zero)
             {
-                Logger.Log(level_enum.error, "couldn't register power settings notification for screen events");
+                Logger.Log(level_enum.err, "couldn't register power settings notification for screen events");
             }
 
             // to receive window message we need to register the window in the Win32-window-hook-message-list of HwndSource
@@ -152,7 +152,7 @@ namespace Brimerix.WebPhoneClient.SysEvents
             IntPtr handle1 = new WindowInteropHelper(_hiddenWindow).Handle;
             if (handle1 == IntPtr.Zero)
             {
-                Logger.Log(level_enum.error, "couldn't create WindowInteropHelper");
+                Logger.Log(level_enum.err, "couldn't create WindowInteropHelper");
                 return;
             }
 
