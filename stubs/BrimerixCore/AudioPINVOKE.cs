@@ -20,7 +20,7 @@ internal class AudioPINVOKE {
     internal readonly NativeSignal OnMute = new NativeSignal();
     internal readonly NativeSignal OnBtHeadsetPluggedIn = new NativeSignal();
     internal readonly NativeSignal OnStateChanged = new NativeSignal();
-    internal NativeErrorCode StartResult = new NativeErrorCode(0, NativeErrorCategory.System);
+    internal readonly NativeErrorCode StartResult = new NativeErrorCode(0, NativeErrorCategory.System);
   }
 
   public static IntPtr new_AudioDevicesState() => NativeCore.Handle(new AudioDevices());

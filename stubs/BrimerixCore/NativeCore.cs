@@ -150,7 +150,7 @@ namespace Brimerix.Swig {
     /// The director is pinned while the slot holds it, so its managed side stays alive.
     /// </summary>
     internal IntPtr Connect(int? group, NativeCallback callback) {
-      var connection = new NativeConnection(this, group, callback);
+      var connection = new NativeConnection(group, callback);
       lock (_slots) {
         int at = (group == null) ? _slots.Count : _slots.FindLastIndex(s => s.Group != null && s.Group <= group) + 1;
         _slots.Insert(at, connection);
@@ -159,19 +159,17 @@ namespace Brimerix.Swig {
       return NativeCore.Handle(connection);
     }
 
-    internal void Disconnect(NativeConnection connection) {
-      bool removed;
-      lock (_slots) {
-        removed = _slots.Remove(connection);
-      }
-      if (removed) {
-        connection.Callback?.Director?.Unpin?.DynamicInvoke();
-      }
-    }
-
+    /// <summary>
+    /// Disconnects every slot and unpins its director.
+    /// </summary>
     internal void DisconnectAll() {
-      foreach (NativeConnection connection in Slots()) {
-        Disconnect(connection);
+      NativeConnection[] slots;
+      lock (_slots) {
+        slots = _slots.ToArray();
+        _slots.Clear();
+      }
+      foreach (NativeConnection connection in slots) {
+        connection.Callback?.Director?.Unpin?.DynamicInvoke();
       }
     }
 
@@ -202,15 +200,14 @@ namespace Brimerix.Swig {
   }
 
   /// <summary>
-  /// A connection: one slot of a signal. Deleting the connection object leaves the slot connected.
+  /// A connection: one slot of a signal, connected until its signal disconnects it. Deleting the
+  /// connection object leaves the slot connected.
   /// </summary>
   internal class NativeConnection {
-    internal readonly NativeSignal Signal;
     internal readonly int? Group;
     internal readonly NativeCallback Callback;
 
-    internal NativeConnection(NativeSignal signal, int? group, NativeCallback callback) {
-      Signal = signal;
+    internal NativeConnection(int? group, NativeCallback callback) {
       Group = group;
       Callback = callback;
     }
