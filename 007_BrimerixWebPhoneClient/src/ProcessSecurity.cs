@@ -1,9 +1,10 @@
 using System;
-using System.Diagnostics;
 using System.Runtime.InteropServices;
 using System.Security.AccessControl;
 using System.Security.Principal;
 using Brimerix.UiCommon;
+using Brimerix.WebPhoneClient.Properties;
+using Microsoft.Win32;
 
 namespace Brimerix.WebPhoneClient
 {
@@ -27,18 +28,18 @@ namespace Brimerix.WebPhoneClient
         }
 
         /// <summary>
-        /// True when the given protection is to be skipped: while a debugger is attached, which the
-        /// protection would lock out.
+        /// True when the given protection is configured to be skipped: a nonzero value of that
+        /// name under the program's internal key in HKEY_LOCAL_MACHINE, which only an
+        /// administrator can write.
         /// </summary>
         public static bool SkipSecurity(string protection)
         {
-            if (Debugger.IsAttached)
+            using (RegistryKey key = Registry.LocalMachine.OpenSubKey(Resources._Fixed_InternalRegPath))
             {
-                Logger.Log("skipping " + protection + ", a debugger is attached");
-                return true;
+                bool skip = key?.GetValue(protection) is int value && value != 0;
+                Logger.Log(protection + " skipped=" + skip);
+                return skip;
             }
-
-            return false;
         }
 
         public ProcessSecurity(SafeHandle processHandle)
