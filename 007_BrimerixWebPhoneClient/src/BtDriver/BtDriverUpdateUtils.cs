@@ -165,7 +165,7 @@ namespace Brimerix.WebPhoneClient.BtDriver
                     try
                     {
                         Logger.Log("Opening Windows Update to update the driver hoping it is available");
-                        System.Diagnostics.Process.Start("ms-settings:windowsupdate-action");
+                        OsUtils.CreateProcessWithProtocol("ms-settings:windowsupdate-action");
                     }
                     catch (Exception e)
                     {
