@@ -1,7 +1,9 @@
 // Stand-in for the main app and the phone behind MagicMove's IGalleryPlugin (neither is in this
-// repository): the phone's photos are a working folder on this PC, the settings live in a local
-// store for the run, files "sent to the phone" are copied into an outbox folder with transfer
-// progress, the phone is always connected, and logs and analytics go to the log.
+// repository): the phone's photos are a working folder on this PC, watched as the main app does,
+// so that a file added to it or removed from it is announced with the number of files it holds;
+// the settings live in a local store for the run, files "sent to the phone" are copied into an
+// outbox folder with transfer progress, the phone is always connected, and logs and analytics go
+// to the log.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,16 +22,17 @@ namespace MagicMoveHost
         private readonly string _workingFolder;
         private readonly string _outbox;
         private readonly SettingsStore _settings = new SettingsStore();
+        private readonly FileSystemWatcher _watcher;
         private CancellationTokenSource _transfers = new CancellationTokenSource();
 
         public event EventHandler<TransferArgs> TransferStatusChanged;
+        public event EventHandler<int> NotifyFilesUpdated;
 
         // The main app and the phone would raise these; here nothing changes.
 #pragma warning disable CS0067
         public event EventHandler<ConnectionArgs> ConnectionStatusChanged;
         public event EventHandler<bool> DarkModeStateChanged;
         public event EventHandler<string> WorkingFolderChanged;
-        public event EventHandler<int> NotifyFilesUpdated;
         public event EventHandler StopWatchingFolder;
         public event EventHandler<string> OpenPreviewImage;
         public event EventHandler ClosePreviewImage;
@@ -47,6 +50,19 @@ namespace MagicMoveHost
             _outbox = outbox;
             Directory.CreateDirectory(_workingFolder);
             Directory.CreateDirectory(_outbox);
+            _watcher = new FileSystemWatcher(_workingFolder) { NotifyFilter = NotifyFilters.FileName };
+            _watcher.Created += OnWorkingFolderFilesChanged;
+            _watcher.Deleted += OnWorkingFolderFilesChanged;
+            _watcher.EnableRaisingEvents = true;
+        }
+
+        /// <summary>
+        /// The main app's part: a file that reaches the working folder from the phone, or leaves
+        /// it, is announced with the number of files the folder now holds.
+        /// </summary>
+        private void OnWorkingFolderFilesChanged(object sender, FileSystemEventArgs e)
+        {
+            NotifyFilesUpdated?.Invoke(this, Directory.GetFiles(_workingFolder).Length);
         }
 
         public bool IsDarkMode => false;
