@@ -2,6 +2,7 @@ using System;
 using System.IO;
 using System.Windows;
 using Brimerix.Factory;
+using Brimerix.Threading;
 using Brimerix.UiCommon;
 using Castle.MicroKernel.Registration;
 using Castle.Windsor;
@@ -14,7 +15,8 @@ namespace MagicMoveHost
 {
     /// <summary>
     /// Does the host's part for MagicMove and no more: registers its classes, hands in the plugin,
-    /// runs the magic-key command as the main app would ask for it, and starts the tap trigger.
+    /// verifies and runs the magic-key command as the main app would send it, and starts the tap
+    /// trigger.
     /// Arguments: [working folder] [outbox folder].
     /// </summary>
     public class App : Application
@@ -53,10 +55,18 @@ namespace MagicMoveHost
                 Component.For<ITapSensorTrigger>().ImplementedBy<EllipticLabsSensor>(),
                 Component.For<IMagicMoveTrigger>().ImplementedBy<MagicMoveTriggerHandler>());
 
-            // The main app tells the host that the key is allowed and the phone is connected.
+            // The window is built on this thread's queue: a failure there reaches only this event.
+            MainThreadDispatcher.ExceptionOccurredEvent += (sender, args) => Logger.Log(level_enum.err, $"MagicMove failed on the UI thread: {args.ExceptionObject}");
+
+            // The main app tells the host that the key is allowed and sends the magic-key command,
+            // plugin "mm" with action "active"; the plugin tells whether the phone is connected.
             factory.Resolve<MagicMoveUiManager>();
             SettingsService.IsKeyAllowed = true;
-            factory.Resolve<MagicMoveCommandHandler>().Handle("", true);
+            if (factory.Resolve<MagicMoveCommandVerifier>().Verify("mm", "active"))
+            {
+                bool fgConnected = factory.Resolve<IGalleryPlugin>().GetConnectionStatus().PeerStatus == PeerConnectionStatus.Connected;
+                factory.Resolve<MagicMoveCommandHandler>().Handle("", fgConnected);
+            }
 
             IMagicMoveTrigger trigger = factory.Resolve<IMagicMoveTrigger>();
             // Taps arrive on a pool thread; the window is made on this one.
