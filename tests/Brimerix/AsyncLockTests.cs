@@ -1,4 +1,7 @@
+using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Brimerix.Tasks;
 using Xunit;
@@ -31,6 +34,64 @@ namespace Brimerix.Tests
             Assert.Equal(-1, await waiter);
             Assert.Equal(4, await holder);
             Assert.Equal(6, await asyncLock.InvokeWithResultLocked(() => 6, -1));
+        }
+
+        [Fact]
+        public async Task CallersOnManyThreadsHoldTheLockOneAtATime()
+        {
+            var asyncLock = new AsyncLock();
+            int inside = 0;
+            int overlaps = 0;
+            int entries = 0;
+
+            var start = new Barrier(4);
+            // Without logging the callers really run side by side.
+            Brimerix.UiCommon.Logger.Enabled = false;
+
+            Task[] callers = Enumerable.Range(0, 4).Select(_ => Task.Factory.StartNew(async () =>
+            {
+                start.SignalAndWait();
+                for (int i = 0; i < 50000; ++i)
+                {
+                    using (await asyncLock.LockAsync())
+                    {
+                        if (Interlocked.Increment(ref inside) != 1)
+                        {
+                            Interlocked.Increment(ref overlaps);
+                        }
+                        entries++;
+                        Interlocked.Decrement(ref inside);
+                    }
+                }
+            }, TaskCreationOptions.LongRunning).Unwrap()).ToArray();
+
+            try
+            {
+                await Task.WhenAll(callers).TimeoutAfter(TimeSpan.FromSeconds(10));
+            }
+            finally
+            {
+                Brimerix.UiCommon.Logger.Enabled = true;
+            }
+            Assert.Equal(0, overlaps);
+            Assert.Equal(200000, entries);
+        }
+
+        [Fact]
+        public async Task ACancelledWaitLeavesTheQueueAndTheFuncsOwnCancellationPropagates()
+        {
+            var asyncLock = new AsyncLock();
+            AsyncLock.Releaser holder = await asyncLock.LockAsync();
+            var cancellation = new CancellationTokenSource();
+            Task<AsyncLock.Releaser> waiter = asyncLock.LockAsync(cancellation.Token);
+
+            cancellation.Cancel();
+            await Assert.ThrowsAsync<TaskCanceledException>(() => waiter.TimeoutAfter(TimeSpan.FromSeconds(5)));
+            holder.Dispose();
+            Assert.Equal(1, await asyncLock.InvokeWithResultLocked(() => 1, -1).TimeoutAfter(TimeSpan.FromSeconds(5)));
+
+            await Assert.ThrowsAsync<TaskCanceledException>(() => asyncLock.InvokeTaskWithResultLocked(() => Task.FromCanceled<int>(new CancellationToken(true)), -1));
+            Assert.Equal(2, await asyncLock.InvokeWithResultLocked(() => 2, -1).TimeoutAfter(TimeSpan.FromSeconds(5)));
         }
     }
 }

@@ -12,12 +12,12 @@ namespace Brimerix.Logging
         }
 
         /// <summary>
-        /// Throws InvalidOperationException for an empty sequence. Quoting is applied around the
-        /// accumulated string each time, so items a, b, c give "''a', 'b'', 'c'".
+        /// Each item is quoted once, so items a, b, c give "'a', 'b', 'c'" and an empty sequence
+        /// gives "".
         /// </summary>
         public static string ToStringEnumerable<T>(this IEnumerable<T> enumerable, Func<T, string> val)
         {
-            return enumerable.Select(x => val(x)).Aggregate((cur, next) => $"'{cur}', '{next}'");
+            return string.Join(", ", enumerable.Select(x => $"'{val(x)}'"));
         }
     }
 }

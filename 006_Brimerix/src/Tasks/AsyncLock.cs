@@ -22,9 +22,10 @@ namespace Brimerix.Tasks
         private readonly string _lockName;
 
         /// <summary>
-        /// Not synchronized; the lock assumes callers request and release it from a single thread
-        /// or synchronization context.
+        /// Guards _taken and _queue, since callers request and release the lock from any thread.
         /// </summary>
+        private readonly object _sync = new object();
+
         private bool _taken;
 
         /// <summary>
@@ -37,23 +38,28 @@ namespace Brimerix.Tasks
         }
 
         /// <summary>
-        /// The cancellation token is not used here, so a queued wait ends only through CancelAll or
-        /// a release.
+        /// A queued wait ends through a release, CancelAll, or the cancellation token.
         /// </summary>
         private Task<Releaser> RequestLockAsync(CancellationToken cancellationToken, string holder)
         {
             Logger.Log(_lockName + " by " + holder);
-            // Fast path: when free, the lock is taken and an already completed task returned, so
-            // the awaiting caller continues synchronously.
-            if (_taken == false)
+            lock (_sync)
             {
-                _taken = true;
-                Releaser result = new Releaser(this);
-                result.SetContext(_lockName + " by " + holder);
-                return Task.FromResult(result);
-            }
+                // Fast path: when free, the lock is taken and an already completed task returned, so
+                // the awaiting caller continues synchronously.
+                if (_taken == false)
+                {
+                    _taken = true;
+                    Releaser result = new Releaser(this);
+                    result.SetContext(_lockName + " by " + holder);
+                    return Task.FromResult(result);
+                }
 
-            return _queue.Enqueue(holder);
+                Task<Releaser> waiter = _queue.Enqueue(holder);
+                CancellationTokenRegistration registration = cancellationToken.Register(() => { lock (_sync) { _queue.TryCancel(waiter, cancellationToken); } });
+                waiter.ContinueWith(_ => registration.Dispose(), TaskScheduler.Default);
+                return waiter;
+            }
         }
 
         public AwaitableDisposable<Releaser> LockAsync(CancellationToken cancellationToken, [CallerMemberName] string member = "", [CallerFilePath] string file = "")
@@ -71,7 +77,10 @@ namespace Brimerix.Tasks
         public void CancelAll(CancellationToken cancellationToken)
         {
             Logger.Log(_lockName);
-            _queue.CancelAll(cancellationToken);
+            lock (_sync)
+            {
+                _queue.CancelAll(cancellationToken);
+            }
         }
 
         public void CancelAll()
@@ -85,14 +94,17 @@ namespace Brimerix.Tasks
         /// </summary>
         internal void ReleaseLock()
         {
-            if (_queue.Count > 0)
+            lock (_sync)
             {
-                _queue.Dequeue(new Releaser(this));
-                return;
-            }
+                if (_queue.Count > 0)
+                {
+                    _queue.Dequeue(new Releaser(this));
+                    return;
+                }
 
-            Logger.Log(_lockName + " released");
-            _taken = false;
+                Logger.Log(_lockName + " released");
+                _taken = false;
+            }
         }
 
         /// <summary>
@@ -112,16 +124,18 @@ namespace Brimerix.Tasks
         public async Task<TResult> InvokeTaskWithResultLocked<TResult>(Func<Task<TResult>> func, TResult cancelledValue,
             [CallerMemberName] string member = "", [CallerFilePath] string file = "")
         {
-            // Only TaskCanceledException is caught, so cancelling the wait via CancelAll returns
-            // cancelledValue; exceptions from func still propagate.
+            // Only a TaskCanceledException of the wait is caught, so cancelling the wait via CancelAll
+            // returns cancelledValue; exceptions from func, cancellations included, still propagate.
+            bool locked = false;
             try
             {
                 using (await LockAsync(member, file))
                 {
+                    locked = true;
                     return await func();
                 }
             }
-            catch (TaskCanceledException)
+            catch (TaskCanceledException) when (!locked)
             {
                 string holder = LoggingUtils.FileToTag(file) + "." + member + "()";
                 Logger.Log("cancelled wait for " + _lockName + " by " + holder);
@@ -134,14 +148,16 @@ namespace Brimerix.Tasks
         {
             // Cancelled waits are logged and swallowed, so the returned task completes normally
             // without running func.
+            bool locked = false;
             try
             {
                 using (await LockAsync(member, file))
                 {
+                    locked = true;
                     await func();
                 }
             }
-            catch (TaskCanceledException)
+            catch (TaskCanceledException) when (!locked)
             {
                 string holder = LoggingUtils.FileToTag(file) + "." + member + "()";
                 Logger.Log("cancelled wait for " + _lockName + " by " + holder);
@@ -156,14 +172,16 @@ namespace Brimerix.Tasks
         public async Task<TResult> InvokeWithResultLocked<TResult>(Func<TResult> func, TResult cancelledValue,
             [CallerMemberName] string member = "", [CallerFilePath] string file = "")
         {
+            bool locked = false;
             try
             {
                 using (await LockAsync(member, file))
                 {
+                    locked = true;
                     return func();
                 }
             }
-            catch (TaskCanceledException)
+            catch (TaskCanceledException) when (!locked)
             {
                 string holder = LoggingUtils.FileToTag(file) + "." + member + "()";
                 Logger.Log("cancelled wait for " + _lockName + " by " + holder);
@@ -174,14 +192,16 @@ namespace Brimerix.Tasks
         public async Task InvokeLocked(Action action,
             [CallerMemberName] string member = "", [CallerFilePath] string file = "")
         {
+            bool locked = false;
             try
             {
                 using (await LockAsync(member, file))
                 {
+                    locked = true;
                     action();
                 }
             }
-            catch (TaskCanceledException)
+            catch (TaskCanceledException) when (!locked)
             {
                 string holder = LoggingUtils.FileToTag(file) + "." + member + "()";
                 Logger.Log("cancelled wait for " + _lockName + " by " + holder);

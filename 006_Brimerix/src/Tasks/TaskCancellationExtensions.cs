@@ -58,9 +58,9 @@ namespace Brimerix.Tasks
         public static async Task<T> ThrowIfCancelled<T>(
            this Task<T> task, CancellationToken cancellationToken)
         {
-            // The registration from CreateCancellationTask is never disposed, so it stays on the
-            // token after this method returns.
-            var cancellationTokenAsTask = CreateCancellationTask<T>(cancellationToken);
+            // The registration from CreateCancellationTask is disposed once task finishes, so it
+            // does not stay on a long-lived token.
+            var cancellationTokenAsTask = CreateCancellationTask<T>(cancellationToken, task);
             if (await Task.WhenAny(task, cancellationTokenAsTask.Task) == task)
             {
                 return ContinueWithTask<T>(task);
@@ -84,7 +84,7 @@ namespace Brimerix.Tasks
         public static async Task ReturnIfCancelled(
            this Task task, CancellationToken cancellationToken)
         {
-            var cancellationTokenAsTask = CreateCancellationTask<bool>(cancellationToken);
+            var cancellationTokenAsTask = CreateCancellationTask<bool>(cancellationToken, task);
             object firstTaskToFinish = task;
             // Returns silently on cancellation, and rethrows task's exception only when task
             // finished first.
@@ -152,15 +152,16 @@ namespace Brimerix.Tasks
             });
         }
 
-        private static TaskCompletionSource<T> CreateCancellationTask<T>(CancellationToken cancellationToken)
+        private static TaskCompletionSource<T> CreateCancellationTask<T>(CancellationToken cancellationToken, Task task)
         {
             var cancellationTokenAsTask = new TaskCompletionSource<T>();
             // Canceled without passing the token, so the resulting exception carries no reference
             // to it.
-            cancellationToken.Register(() =>
+            CancellationTokenRegistration registration = cancellationToken.Register(() =>
             {
                 cancellationTokenAsTask.TrySetCanceled();
             });
+            task.ContinueWith(_ => registration.Dispose(), TaskScheduler.Default);
             return cancellationTokenAsTask;
         }
         private static void RethrowTaskException(AggregateException ex)
