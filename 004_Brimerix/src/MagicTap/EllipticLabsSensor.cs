@@ -177,12 +177,12 @@ namespace MagicTap
             _api = api;
         }
 
-        public async void Dispose()
+        public void Dispose()
         {
             LogFunction();
-            // Close is awaited inside async void, so callers of Dispose return before the service
-            // is actually closed.
-            await Close();
+            // Close runs on the thread pool and is waited for, so Dispose returns once the service
+            // is closed.
+            Task.Run(() => Close()).Wait();
             Log("done");
         }
 
@@ -210,7 +210,7 @@ namespace MagicTap
                 {
                     // An empty or unsupported version marks the component Failed even though the
                     // service started, so the next Open closes and reinitialises it.
-                    UpdateComponentState(ServiceState.Failed);
+                    await _mutex.InvokeLocked(() => UpdateComponentState(ServiceState.Failed));
                 }
             }
             return result;
@@ -522,9 +522,8 @@ namespace MagicTap
             if ((previousState == ServiceState.Ready && state != ServiceState.Ready) ||
                 (previousState != ServiceState.Ready && state == ServiceState.Ready))
             {
-                // Reads State again when the task runs, so a later change can be reported instead
-                // of this one.
-                Task.Run(() => { OnStateChanged?.Invoke(State == ServiceState.Ready); });
+                // Reports this transition, even if State changes again before the task runs.
+                Task.Run(() => { OnStateChanged?.Invoke(state == ServiceState.Ready); });
             }
         }
     }
