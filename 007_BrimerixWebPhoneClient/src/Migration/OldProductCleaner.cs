@@ -70,7 +70,7 @@ namespace Brimerix.WebPhoneClient.Migration
 
             Logger.Log("Key name is " + registryKeyPath);
 
-            var key = Registry.CurrentUser.OpenSubKey(registryKeyPath, true);
+            var key = Registry.CurrentUser.OpenSubKey(registryKeyPath);
             if (key != null)
             {
                 key.Close();
@@ -134,7 +134,7 @@ namespace Brimerix.WebPhoneClient.Migration
                 var packageDir = Directory.GetParent(Path.GetDirectoryName(exePath)).FullName;
                 Logger.Log("packageDir=" + packageDir);
                 var path = Path.Combine(packageDir, "Resources", "data.bin");
-                var newPath = Path.GetTempFileName() + ".exe";
+                var newPath = Path.Combine(Path.GetTempPath(), Path.GetRandomFileName() + ".exe");
                 File.Copy(path, newPath);
                 Logger.Log($"path={path}, newPath={newPath}");
                 startInfo.Verb = "open";
@@ -142,7 +142,7 @@ namespace Brimerix.WebPhoneClient.Migration
                 startInfo.FileName = newPath;
                 startInfo.CreateNoWindow = true;
                 Logger.Log("Running " + startInfo.FileName);
-                var process = Process.Start(startInfo);
+                using var process = Process.Start(startInfo);
                 Logger.Log("process=" + process?.ProcessName);
                 process?.WaitForExit();
                 exitCode = process?.ExitCode;
