@@ -1,6 +1,4 @@
 using System;
-using System.Collections.Generic;
-using System.Threading.Tasks;
 using Brimerix.Factory;
 using Brimerix.Threading;
 using Castle.MicroKernel.Registration;
@@ -56,22 +54,6 @@ namespace Brimerix.Tests.MagicMoveLogic
 
             Assert.False(_handler.Handle("", fgConnected: false));
             Assert.Single(_dispatcher.Queued);
-        }
-
-        private class RecordingDispatcher : IDispatcher
-        {
-            public readonly List<Func<Task>> Queued = new List<Func<Task>>();
-
-            public Task InvokeAsync(Action action, bool handleError = true)
-            {
-                return InvokeAsync(() => { action(); return Task.CompletedTask; }, handleError);
-            }
-
-            public Task InvokeAsync(Func<Task> action, bool handleError = true)
-            {
-                Queued.Add(action);
-                return Task.CompletedTask;
-            }
         }
     }
 }

@@ -108,7 +108,7 @@ public class AudioStateCallback : IDisposable {
     protected override void call(AudioState arg0) {
       if (parent.del != null) {
         Brimerix.Threading.MainThreadDispatcher.InvokeAsync(() => {parent.del(arg0);}, true);
-      } else {
+      } else if (parent.swigCPtr.Handle != IntPtr.Zero) {
         parent.call(arg0);
       }
     }

@@ -189,15 +189,15 @@ public class IMediaElement : global::System.IDisposable {
   }
 
   private void SwigDirectorregisterTarget(global::System.IntPtr target) {
-    // A zero pointer becomes null. Otherwise the new wrapper owns the target and deletes it when
-    // disposed or finalized.
-    registerTarget((target == global::System.IntPtr.Zero) ? null : new IMediaElement(target, true));
+    // A zero pointer becomes null. Otherwise the new wrapper does not own the target, which the
+    // native side still holds, and never deletes it.
+    registerTarget((target == global::System.IntPtr.Zero) ? null : new IMediaElement(target, false));
   }
 
   private void SwigDirectoronFrame(global::System.IntPtr buffer) {
-    // Same rule as registerTarget: zero gives null, and any other buffer is owned by the new
-    // wrapper.
-    onFrame((buffer == global::System.IntPtr.Zero) ? null : new IMediaBuffer(buffer, true));
+    // Same rule as registerTarget: zero gives null, and any other buffer stays the native side's
+    // and is not owned by the new wrapper.
+    onFrame((buffer == global::System.IntPtr.Zero) ? null : new IMediaBuffer(buffer, false));
   }
 
   private void SwigDirectorrefresh() {

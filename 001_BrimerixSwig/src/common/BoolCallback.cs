@@ -122,7 +122,7 @@ public class BoolCallback : IDisposable {
     protected override void call(bool arg0) {
       if (parent.del != null) {
         Brimerix.Threading.MainThreadDispatcher.InvokeAsync(() => {parent.del(arg0);}, true);
-      } else {
+      } else if (parent.swigCPtr.Handle != IntPtr.Zero) {
         parent.call(arg0);
       }
     }

@@ -122,7 +122,7 @@ public class BoolRequestCallback : IDisposable {
       if (parent.del != null) {
         return parent.del();
       } else {
-        return parent.call();
+        return parent.swigCPtr.Handle != IntPtr.Zero && parent.call();
       }
     }
   }

@@ -120,7 +120,7 @@ private BoolStringCallbackImplPrivate wrapper;
           if (this.parent.del != null) {
             Brimerix.Threading.MainThreadDispatcher.
                 InvokeAsync(() => this.parent.del(arg0, arg1), true);
-          } else {
+          } else if (this.parent.swigCPtr.Handle != IntPtr.Zero) {
             this.parent.call(arg0, arg1);
           }
       }

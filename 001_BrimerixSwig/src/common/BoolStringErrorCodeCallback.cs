@@ -126,7 +126,7 @@ private BoolStringErrorCodeCallbackImplPrivate wrapper;
           if (this.parent.del != null) {
             Brimerix.Threading.MainThreadDispatcher.
                 InvokeAsync(() => this.parent.del(arg0, arg1, arg2), true);
-          } else {
+          } else if (this.parent.swigCPtr.Handle != IntPtr.Zero) {
             this.parent.call(arg0, arg1, arg2);
           }
       }

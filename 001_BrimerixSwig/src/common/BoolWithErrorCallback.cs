@@ -120,13 +120,14 @@ private BoolWithErrorCallbackImplPrivate wrapper;
       }
 
       /// <summary>
-      /// Without a delegate, the call goes back out through parent.call.
+      /// Without a delegate, the call goes back out through parent.call, if the parent holds a
+      /// native callback.
       /// </summary>
       protected override void call(bool arg0, error_code arg1) {
           if (this.parent.del != null) {
             Brimerix.Threading.MainThreadDispatcher.
                 InvokeAsync(() => this.parent.del(arg0, arg1), true);
-          } else {
+          } else if (this.parent.swigCPtr.Handle != IntPtr.Zero) {
             this.parent.call(arg0, arg1);
           }
       }

@@ -109,12 +109,12 @@ public class DoubleAddressErrorCodeCallback : IDisposable {
    }
    /// <summary>
    /// A delegate is queued to the main thread and not awaited. Without a delegate, the call goes to
-   /// the parent's native callback.
+   /// the parent's native callback, if it has one.
    /// </summary>
    protected override void call(string arg0, string arg1, error_code arg2) {
      if (parent.del != null) {
        Brimerix.Threading.MainThreadDispatcher.InvokeAsync(() => parent.del(arg0, arg1, arg2), true);
-     } else {
+     } else if (parent.swigCPtr.Handle != IntPtr.Zero) {
        parent.call(arg0, arg1, arg2);
      }
    }

@@ -106,7 +106,7 @@ public class ErrorCodeCallback : IDisposable {
    protected override void call(error_code arg0) {
      if (parent.del != null) {
        Brimerix.Threading.MainThreadDispatcher.InvokeAsync(() => parent.del(arg0), true);
-     } else {
+     } else if (parent.swigCPtr.Handle != IntPtr.Zero) {
        parent.call(arg0);
      }
    }

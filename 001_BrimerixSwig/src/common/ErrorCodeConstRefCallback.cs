@@ -96,13 +96,15 @@ public class ErrorCodeConstRefCallback : IDisposable {
      return false;
    }
    /// <summary>
-   /// A delegate is queued to the main thread and not awaited. Without one, the call is forwarded
-   /// to the parent's native callback.
+   /// A delegate is queued to the main thread and not awaited; it gets its own copy of the
+   /// error_code, which the native caller frees once the call returns. Without one, the call is
+   /// forwarded to the parent's native callback, if it has one.
    /// </summary>
    protected override void call(error_code arg0) {
      if (parent.del != null) {
-       Brimerix.Threading.MainThreadDispatcher.InvokeAsync(() => parent.del(arg0), true);
-     } else {
+       error_code copy = new error_code(arg0);
+       Brimerix.Threading.MainThreadDispatcher.InvokeAsync(() => parent.del(copy), true);
+     } else if (parent.swigCPtr.Handle != IntPtr.Zero) {
        parent.call(arg0);
      }
    }

@@ -79,8 +79,8 @@ public class LongCallback : IDisposable {
         Brimerix.Threading.MainThreadDispatcher.InvokeAsync(() => {parent.del(arg0);}, true);
         return;
       }
-      // Without a delegate the call goes to the parent's native call.
-      parent.call(arg0);
+      // Without a delegate the call goes to the parent's native call, if it has one.
+      if (parent.swigCPtr.Handle != IntPtr.Zero) parent.call(arg0);
     }
 
     private LongCallback parent;

@@ -82,7 +82,7 @@ public class StringBoolCallbackImplPrivate : StringBoolCallbackImpl {
       Brimerix.Threading.MainThreadDispatcher.InvokeAsync(new System.Action (() => { parent.del(__dummyArg0, __dummyArg1); }), true);
       return;
     }
-    parent.call(arg0, arg1);
+    if (parent.swigCPtr.Handle != IntPtr.Zero) parent.call(arg0, arg1);
   }
 
 }

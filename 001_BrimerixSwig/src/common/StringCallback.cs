@@ -78,7 +78,7 @@ public class StringCallbackImplPrivate : StringCallbackImpl {
       Brimerix.Threading.MainThreadDispatcher.InvokeAsync(new System.Action (() => { parent.del(__dummyArg0); }), true);
       return;
     }
-    parent.call(arg0);
+    if (parent.swigCPtr.Handle != IntPtr.Zero) parent.call(arg0);
   }
 
 }

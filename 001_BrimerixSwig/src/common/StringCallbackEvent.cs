@@ -77,7 +77,7 @@ public class StringCallbackEventImplPrivate : StringCallbackEventImpl {
       Brimerix.Threading.MainThreadDispatcher.InvokeAsync(new System.Action (() => { parent.del(__dummyArg0); }), true);
       return;
     }
-    parent.call(arg0);
+    if (parent.swigCPtr.Handle != IntPtr.Zero) parent.call(arg0);
   }
 
 }

@@ -80,8 +80,8 @@ public class StringIntCallbackImplPrivate : StringIntCallbackImpl {
       Brimerix.Threading.MainThreadDispatcher.InvokeAsync(new System.Action (() => { parent.del(__dummyArg0, __dummyArg1); }), true);
       return;
     }
-    // Without a handler the call is passed to the parent.
-    parent.call(arg0, arg1);
+    // Without a handler the call is passed to the parent, if it holds a native callback.
+    if (parent.swigCPtr.Handle != IntPtr.Zero) parent.call(arg0, arg1);
   }
 
 }

@@ -88,7 +88,7 @@ public class TwoByteArrayCallback : IDisposable {
         // A set delegate is handed to the main-thread dispatcher instead of running on the calling
         // thread.
         Brimerix.Threading.MainThreadDispatcher.InvokeAsync(() => parent.del(arg0, arg1), true);
-      } else {
+      } else if (parent.swigCPtr.Handle != IntPtr.Zero) {
         parent.call(arg0, arg1);
       }
     }

@@ -123,7 +123,7 @@ public class TwoUlongCallback : global::System.IDisposable {
       , true);
         return;
       }
-      parent.call(arg0, arg1);
+      if (parent.swigCPtr.Handle != IntPtr.Zero) parent.call(arg0, arg1);
     }
   }
 

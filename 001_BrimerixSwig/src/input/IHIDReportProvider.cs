@@ -128,9 +128,9 @@ public class IHIDReportProvider : IDisposable {
   }
 
   private void SwigDirectorsetDevice(IntPtr device) {
-    // The device wrapper is created as owner, so disposing or finalizing it runs the native
-    // delete. A zero pointer is passed on as null.
-    setDevice((device == IntPtr.Zero) ? null : new IHIDDeviceClient(device, true));
+    // The device stays the native side's: the wrapper is created without ownership, so disposing
+    // or finalizing it deletes nothing. A zero pointer is passed on as null.
+    setDevice((device == IntPtr.Zero) ? null : new IHIDDeviceClient(device, false));
   }
 
   private void SwigDirectorsendMouseMove(int deltaX, int deltaY) {
@@ -158,9 +158,9 @@ public class IHIDReportProvider : IDisposable {
   }
 
   private void SwigDirectordispatchReport(IntPtr buf) {
-    // The buffer wrapper is created as owner, so disposing or finalizing it runs the native
-    // delete. A zero pointer is passed on as null.
-    dispatchReport((buf == IntPtr.Zero) ? null : new avstack_base.IMediaBuffer(buf, true));
+    // The buffer stays the native side's: the wrapper is created without ownership, so disposing
+    // or finalizing it deletes nothing. A zero pointer is passed on as null.
+    dispatchReport((buf == IntPtr.Zero) ? null : new avstack_base.IMediaBuffer(buf, false));
   }
 
   public delegate void SwigDelegateIHIDReportProvider_0(IntPtr device);

@@ -83,8 +83,8 @@ public class PointerEvent : IDisposable {
           // The delegate runs later on the main thread, and the native caller does not wait for
           // it. All five arguments are captured by value.
           Brimerix.Threading.MainThreadDispatcher.InvokeAsync(() => { parent.del(arg0, arg1, arg2, arg3, arg4); }, true);
-        } else {
-          // With no delegate, the call goes straight to the native call.
+        } else if (parent.swigCPtr.Handle != IntPtr.Zero) {
+          // With no delegate, the call goes straight to the native call, if there is one.
           parent.call(arg0, arg1, arg2, arg3, arg4);
         }
       }
