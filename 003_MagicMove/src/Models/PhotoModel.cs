@@ -74,8 +74,10 @@ namespace MagicMove.Models
         {
             if (CreatedDateTime == other.CreatedDateTime)
             {
-                // a unique ID is needed for photos that arrive at the same time
-                return ItemId.CompareTo(other.ItemId) == 1 ? -1 : 1;
+                // photos that arrive at the same time are told apart by item id, then by file; a
+                // photo compared with itself gives 0
+                int byItemId = other.ItemId.CompareTo(ItemId);
+                return byItemId != 0 ? byItemId : other.FileLocation.CompareTo(FileLocation);
             }
             return CreatedDateTime > other.CreatedDateTime ? -1 : 1;
         }

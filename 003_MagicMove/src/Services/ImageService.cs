@@ -17,6 +17,11 @@ namespace MagicMove.Services
         public OnPairedChange OnPaired;
         private static ImageService _instance;
         private object _lock = new object();
+        /// <summary>
+        /// Guards _uploadedFiles, so loads from the watcher, Init and the reload loop run one at a
+        /// time.
+        /// </summary>
+        private readonly object _photosLock = new object();
         private string _path;
         private FileSystemWatcher _watcher;
         private string _parentPath;
@@ -54,8 +59,13 @@ namespace MagicMove.Services
         /// </summary>
         public void Init()
         {
+            // The watcher of a previous folder stops before a new one is made.
+            StopListenOnParent();
             _path = null;
-            _uploadedFiles = null;
+            lock (_photosLock)
+            {
+                _uploadedFiles = null;
+            }
 
 
             var workingFolder = GalleryProxy.Instance.GetWorkingFolder();
@@ -153,6 +163,8 @@ namespace MagicMove.Services
                 _watcher.EnableRaisingEvents = false;
                 _watcher.Deleted -= OnDelete;
                 _watcher.Created -= OnCreate;
+                _watcher.Dispose();
+                _watcher = null;
             }
         }
 
@@ -235,7 +247,10 @@ namespace MagicMove.Services
             StopListenOnParent();
             Pair = false;
             _path = null;
-            _uploadedFiles = null;
+            lock (_photosLock)
+            {
+                _uploadedFiles = null;
+            }
             _parentPath = null;
             SettingsService.WorkingFolder = string.Empty;
 
@@ -297,8 +312,9 @@ namespace MagicMove.Services
                         if (Directory.Exists(Directory.GetParent(_path.TrimEnd(Path.DirectorySeparatorChar)).FullName))
                         {
                             GalleryProxy.Instance.Log("New folder created: " + e.Name);
-                            GetPhotos();
+                            // Paired first, since LoadPhotos stops at once while unpaired.
                             Pair = true;
+                            GetPhotos();
                         }
                     }
                 }
@@ -311,32 +327,35 @@ namespace MagicMove.Services
 
         private void GetPhotos()
         {
-            bool firstTime =  false;
-            // A null list marks the first load since Init or a stop, which is bracketed by start
-            // and finish logs.
-            if (_uploadedFiles == null)
+            lock (_photosLock)
             {
-                // Logging is posted to the context captured at construction instead of running on
-                // the worker thread.
-                _mainContext.Post(
-                    _ => GalleryProxy.Instance.Log("Start loading all images from cache"),
-                    null);
-                firstTime = true;
-            }
+                bool firstTime =  false;
+                // A null list marks the first load since Init or a stop, which is bracketed by start
+                // and finish logs.
+                if (_uploadedFiles == null)
+                {
+                    // Logging is posted to the context captured at construction instead of running on
+                    // the worker thread.
+                    _mainContext.Post(
+                        _ => GalleryProxy.Instance.Log("Start loading all images from cache"),
+                        null);
+                    firstTime = true;
+                }
 
-            List<PhotoModel> photos = LoadPhotos();
+                List<PhotoModel> photos = LoadPhotos();
 
-            if (IsNewImages(photos))
-            {
-                _uploadedFiles = photos;
-                OnFileUpdate?.Invoke(photos);
-            }
+                if (IsNewImages(photos))
+                {
+                    _uploadedFiles = photos;
+                    OnFileUpdate?.Invoke(photos);
+                }
 
-            if (firstTime)
-            {
-                _mainContext.Post(
-                    _ => GalleryProxy.Instance.Log("Finish loading all images from cache to MM window"),
-                    null);
+                if (firstTime)
+                {
+                    _mainContext.Post(
+                        _ => GalleryProxy.Instance.Log("Finish loading all images from cache to MM window"),
+                        null);
+                }
             }
         }
 
@@ -359,8 +378,10 @@ namespace MagicMove.Services
 
             if (commonImages < _uploadedFiles?.Count())
             {
+                // Counted here, under the lock: the posted log runs later, when the list may be gone.
+                int removed = _uploadedFiles.Count() - commonImages;
                 _mainContext.Post(
-                    _ => GalleryProxy.Instance.Log($"{_uploadedFiles.Count() - commonImages} thumbnails removed from MM"),
+                    _ => GalleryProxy.Instance.Log($"{removed} thumbnails removed from MM"),
                     null);
 
                 dirty = true;

@@ -29,7 +29,7 @@ namespace MagicMove.ViewModels
     {
         /// <summary>
         /// Close action held back while the user is asked whether to cancel an ongoing upload. It
-        /// is only invoked and cleared once the user confirms.
+        /// is invoked and cleared once the user confirms, and dropped when the user cancels.
         /// </summary>
         private Action _pendingCloseAction;
 
@@ -364,10 +364,10 @@ namespace MagicMove.ViewModels
                 try
                 {
                     // Overwrite is allowed, because the Save As dialog has already asked about
-                    // replacing an existing file. Only IOException is caught here.
+                    // replacing an existing file. I/O and access errors are caught here.
                     File.Copy(src, saveFileDialog.FileName, true);
                 }
-                catch (IOException)
+                catch (Exception e) when (e is IOException || e is UnauthorizedAccessException)
                 {
                     GalleryProxy.Instance.Log(LogLevel.err, "File save failed");
                     MessageBox.Show(Resource.err_failed_to_save);
@@ -465,6 +465,10 @@ namespace MagicMove.ViewModels
                 IsStatusBarVisible = false;
                 _snackbarViewModel.Reset();
                 IsSnackbarOpen = false;
+            }
+            else
+            {
+                _pendingCloseAction = null;
             }
         }
 

@@ -283,7 +283,7 @@ namespace MagicMove.ViewModels
                 {
                     // While the permission screen is up, the pair screen is hidden but its state
                     // is kept so it comes back after permissions are granted.
-                    _pendingPairScreen = IsPairVisible;
+                    _pendingPairScreen = _pendingPairScreen || IsPairVisible;
                     IsPairVisible = false;
                 }
             }
@@ -318,10 +318,10 @@ namespace MagicMove.ViewModels
                 return;
             }
 
+            // The pair flag stays set while the phone is unpaired: later status events read it.
             if (_pendingPairScreen)
             {
                 IsPairVisible = true;
-                _pendingPairScreen = false;
             }
         }
 
