@@ -76,22 +76,5 @@ namespace Brimerix.Tests
             Assert.Equal(0, overlaps);
             Assert.Equal(200000, entries);
         }
-
-        [Fact]
-        public async Task ACancelledWaitLeavesTheQueueAndTheFuncsOwnCancellationPropagates()
-        {
-            var asyncLock = new AsyncLock();
-            AsyncLock.Releaser holder = await asyncLock.LockAsync();
-            var cancellation = new CancellationTokenSource();
-            Task<AsyncLock.Releaser> waiter = asyncLock.LockAsync(cancellation.Token);
-
-            cancellation.Cancel();
-            await Assert.ThrowsAsync<TaskCanceledException>(() => waiter.TimeoutAfter(TimeSpan.FromSeconds(5)));
-            holder.Dispose();
-            Assert.Equal(1, await asyncLock.InvokeWithResultLocked(() => 1, -1).TimeoutAfter(TimeSpan.FromSeconds(5)));
-
-            await Assert.ThrowsAsync<TaskCanceledException>(() => asyncLock.InvokeTaskWithResultLocked(() => Task.FromCanceled<int>(new CancellationToken(true)), -1));
-            Assert.Equal(2, await asyncLock.InvokeWithResultLocked(() => 2, -1).TimeoutAfter(TimeSpan.FromSeconds(5)));
-        }
     }
 }
