@@ -15,8 +15,8 @@ namespace Brimerix.Compression
             var output = new MemoryStream();
             using (DeflateStream dstream = new DeflateStream(output, CompressionMode.Compress))
             {
-                MemoryStream memorStream = new MemoryStream(Encoding.UTF8.GetBytes(data));
-                memorStream.CopyTo(dstream);
+                MemoryStream memoryStream = new MemoryStream(Encoding.UTF8.GetBytes(data));
+                memoryStream.CopyTo(dstream);
             }
 
             // Read only after the using block, because disposing the DeflateStream flushes the

@@ -14,9 +14,9 @@ namespace Brimerix.Errors
         /// </summary>
         public static bool HasInnerException(this AggregateException ex, Type type)
         {
-            foreach (Exception innerExeption in ex.Flatten().InnerExceptions)
+            foreach (Exception innerException in ex.Flatten().InnerExceptions)
             {
-                if (innerExeption.GetType().Equals(type))
+                if (innerException.GetType().Equals(type))
                 {
                     return true;
                 }
@@ -36,9 +36,9 @@ namespace Brimerix.Errors
 
             if (ex is AggregateException aggEx)
             {
-                foreach (Exception innerExeption in aggEx.Flatten().InnerExceptions)
+                foreach (Exception innerException in aggEx.Flatten().InnerExceptions)
                 {
-                    sb.AppendLine(FormatException(innerExeption));
+                    sb.AppendLine(FormatException(innerException));
                 }
             }
 

@@ -136,7 +136,7 @@ namespace Brimerix.Tasks
         {
             // Reading Result or Exception marks the task's outcome as observed so it is not
             // reported as an unobserved task exception.
-            task.ContinueWith(t2 =>
+            task.ContinueWith(antecedent =>
             {
                 // this can prevent unobserved task exceptions from the callee 
                 if (task.Status == TaskStatus.RanToCompletion)
