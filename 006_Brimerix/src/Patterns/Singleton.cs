@@ -14,17 +14,17 @@ namespace Brimerix.Patterns
         {
             get
             {
-                T instance = Singleton<T>._instance;
-                if (((object)instance == null))
+                T instance = _instance;
+                if (instance == null)
                 {
-                    instance = (Activator.CreateInstance(typeof(T), true) as T);
-                    Singleton<T>._instance = instance;
+                    instance = Activator.CreateInstance(typeof(T), true) as T;
+                    _instance = instance;
                 }
                 return instance;
             }
             // Lets a subclass replace the instance, for example with one built on a different
             // store.
-            protected set { Singleton<T>._instance = value; }
+            protected set { _instance = value; }
         }
         private static T _instance;
         protected Singleton() 

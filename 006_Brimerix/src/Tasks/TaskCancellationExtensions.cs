@@ -85,11 +85,10 @@ namespace Brimerix.Tasks
            this Task task, CancellationToken cancellationToken)
         {
             var cancellationTokenAsTask = CreateCancellationTask<bool>(cancellationToken, task);
-            object firstTaskToFinish = task;
             // Returns silently on cancellation, and rethrows task's exception only when task
             // finished first.
-            if (firstTaskToFinish == await Task.WhenAny(
-                 task, cancellationTokenAsTask.Task))
+            if (await Task.WhenAny(
+                 task, cancellationTokenAsTask.Task) == task)
             {
                 await task;
             }
