@@ -85,11 +85,10 @@ namespace Brimerix.Tasks
            this Task task, CancellationToken cancellationToken)
         {
             var cancellationTokenAsTask = CreateCancellationTask<bool>(cancellationToken, task);
-            object firstTaskToFinish = task;
             // Returns silently on cancellation, and rethrows task's exception only when task
             // finished first.
-            if (firstTaskToFinish == await Task.WhenAny(
-                 task, cancellationTokenAsTask.Task))
+            if (await Task.WhenAny(
+                 task, cancellationTokenAsTask.Task) == task)
             {
                 await task;
             }
@@ -136,7 +135,7 @@ namespace Brimerix.Tasks
         {
             // Reading Result or Exception marks the task's outcome as observed so it is not
             // reported as an unobserved task exception.
-            task.ContinueWith(t2 =>
+            task.ContinueWith(antecedent =>
             {
                 // this can prevent unobserved task exceptions from the callee 
                 if (task.Status == TaskStatus.RanToCompletion)
