@@ -11,7 +11,7 @@ namespace MagicTap
     public class EllipticLabsRpcInterop
     {
         /// <summary>
-        /// Assigned nowhere in the shown code; the native callbacks reach the sensor through the
+        /// Assigned nowhere; the native callbacks reach the sensor through the
         /// delegates it passes to Initialize, not through this field.
         /// </summary>
         internal static EllipticLabsSensor _context = null;
