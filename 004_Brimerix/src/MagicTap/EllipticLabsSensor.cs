@@ -204,8 +204,8 @@ namespace MagicTap
             {
                 // GetVersion runs outside the lock it just released because it takes the same lock
                 // itself and needs State to be Ready.
-                var v = await GetVersion();
-                result = (!String.IsNullOrEmpty(v) && !_incompatibleServiceVersion);
+                var version = await GetVersion();
+                result = (!String.IsNullOrEmpty(version) && !_incompatibleServiceVersion);
                 if (!result)
                 {
                     // An empty or unsupported version marks the component Failed even though the
