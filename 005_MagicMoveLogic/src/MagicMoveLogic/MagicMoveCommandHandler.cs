@@ -42,9 +42,9 @@ namespace MagicMoveLogic
             // Reached when the key is not allowed or the phone is not connected in the foreground.
             Logger.Log("Running UWP with protocol");
 
-            var verifier = _factory.Resolve<MagicMoveLogic.MagicMoveCommandVerifier>();
+            var verifier = _factory.Resolve<MagicMoveCommandVerifier>();
 
-            Brimerix.Os.OsUtils.CreateProcessWithProtocol(verifier.PLUGIN_MAGICMOVE_URI);
+            OsUtils.CreateProcessWithProtocol(verifier.PLUGIN_MAGICMOVE_URI);
             return false;
         }
     }
