@@ -15,17 +15,17 @@ public readonly struct HWND : global::System.IEquatable<HWND>
 
     public static HWND Null => default;
 
-    public bool IsNull => (IntPtr)Value == (nint)0;
+    public bool IsNull => Value == 0;
 
     public static implicit operator nint(HWND value) => value.Value;
 
     public static explicit operator HWND(nint value) => new(value);
 
-    public static bool operator ==(HWND left, HWND right) => (IntPtr)left.Value == right.Value;
+    public static bool operator ==(HWND left, HWND right) => left.Value == right.Value;
 
     public static bool operator !=(HWND left, HWND right) => !(left == right);
 
-    public bool Equals(HWND other) => (IntPtr)Value == other.Value;
+    public bool Equals(HWND other) => Value == other.Value;
 
     public override bool Equals(object? obj) => obj is HWND other && Equals(other);
 

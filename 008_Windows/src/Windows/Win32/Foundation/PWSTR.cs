@@ -50,7 +50,7 @@ namespace Windows.Win32.Foundation
         public unsafe global::System.Span<char> AsSpan()
         {
             // A null pointer gives an empty span instead of being read.
-            if ((nuint)(nint)this.Value == 0)
+            if (this.Value == null)
             {
                 return default;
             }

@@ -16,17 +16,17 @@ public readonly struct HPOWERNOTIFY : IEquatable<HPOWERNOTIFY>
 
     public static HPOWERNOTIFY Null => default;
 
-    public bool IsNull => (IntPtr)Value == (nint)0;
+    public bool IsNull => Value == 0;
 
     public static implicit operator nint(HPOWERNOTIFY value) => value.Value;
 
     public static explicit operator HPOWERNOTIFY(nint value) => new(value);
 
-    public static bool operator ==(HPOWERNOTIFY left, HPOWERNOTIFY right) => (IntPtr)left.Value == right.Value;
+    public static bool operator ==(HPOWERNOTIFY left, HPOWERNOTIFY right) => left.Value == right.Value;
 
     public static bool operator !=(HPOWERNOTIFY left, HPOWERNOTIFY right) => !(left == right);
 
-    public bool Equals(HPOWERNOTIFY other) => (IntPtr)Value == other.Value;
+    public bool Equals(HPOWERNOTIFY other) => Value == other.Value;
 
     public override bool Equals(object? obj) => obj is HPOWERNOTIFY other && Equals(other);
 
