@@ -17,7 +17,7 @@ public struct __char_64
 {
     private const int SpanLength = 64;
 
-    public unsafe fixed char Value[64];
+    public unsafe fixed char Value[SpanLength];
 
     public readonly int Length => SpanLength;
 
@@ -25,7 +25,7 @@ public struct __char_64
     /// The length must be 0 to 64 and fit in target, or Slice or CopyTo throws; trailing nulls are
     /// copied as stored.
     /// </summary>
-    public readonly unsafe void CopyTo(Span<char> target, int length = 64)
+    public readonly unsafe void CopyTo(Span<char> target, int length = SpanLength)
     {
         fixed (char* p = Value)
         {
@@ -34,7 +34,7 @@ public struct __char_64
         }
     }
 
-    public readonly unsafe char[] ToArray(int length = 64)
+    public readonly unsafe char[] ToArray(int length = SpanLength)
     {
         fixed (char* p = Value)
         {
@@ -110,11 +110,11 @@ public struct __char_128
 {
     private const int SpanLength = 128;
 
-    public unsafe fixed char Value[128];
+    public unsafe fixed char Value[SpanLength];
 
     public readonly int Length => SpanLength;
 
-    public readonly unsafe void CopyTo(Span<char> target, int length = 128)
+    public readonly unsafe void CopyTo(Span<char> target, int length = SpanLength)
     {
         fixed (char* p = Value)
         {
@@ -123,7 +123,7 @@ public struct __char_128
         }
     }
 
-    public readonly unsafe char[] ToArray(int length = 128)
+    public readonly unsafe char[] ToArray(int length = SpanLength)
     {
         fixed (char* p = Value)
         {
@@ -187,11 +187,11 @@ public struct __char_256
 {
     private const int SpanLength = 256;
 
-    public unsafe fixed char Value[256];
+    public unsafe fixed char Value[SpanLength];
 
     public readonly int Length => SpanLength;
 
-    public readonly unsafe void CopyTo(Span<char> target, int length = 256)
+    public readonly unsafe void CopyTo(Span<char> target, int length = SpanLength)
     {
         fixed (char* p = Value)
         {
@@ -200,7 +200,7 @@ public struct __char_256
         }
     }
 
-    public readonly unsafe char[] ToArray(int length = 256)
+    public readonly unsafe char[] ToArray(int length = SpanLength)
     {
         fixed (char* p = Value)
         {
