@@ -76,7 +76,7 @@ namespace MagicMove.ViewModels
 
         #region C'tors
 
-        public ImageGridViewModel(MenuViewModel.ShowHotItWorksDelegate showHotItWorks)
+        public ImageGridViewModel(MenuViewModel.ShowHowItWorksDelegate showHowItWorks)
         {
             // Start the image service
             ImageService.Instance.OnFileUpdate += OnFileChange;
@@ -85,7 +85,7 @@ namespace MagicMove.ViewModels
             ImageService.Instance.Init();
 
             // Create tier-2 view models 
-            _menuViewModel = new MenuViewModel(OnCloseMenu, showHotItWorks, HandleFileUpload);
+            _menuViewModel = new MenuViewModel(OnCloseMenu, showHowItWorks, HandleFileUpload);
             _statusBarViewModel = new StatusBarViewModel(OnStatusBarAction);
             _confirmationViewModel = new ConfirmationViewModel(OnCancelConfirmationAction);
             

@@ -15,12 +15,12 @@ namespace MagicMove.ViewModels
     {
         // Delegates
         public delegate void CloseMenuDelegate();
-        public delegate void ShowHotItWorksDelegate();
+        public delegate void ShowHowItWorksDelegate();
         public delegate bool UploadFilesDelegate(string[] files);
 
         // private
         private readonly CloseMenuDelegate _closeMenu;
-        private readonly ShowHotItWorksDelegate _showHotItWorks;
+        private readonly ShowHowItWorksDelegate _showHowItWorks;
         private readonly UploadFilesDelegate _uploadFiles;
 
         private static string SUPPORT_WEB_LINK = "https://help.example/support/articles/software.html";
@@ -28,10 +28,10 @@ namespace MagicMove.ViewModels
         /// <summary>
         /// Constructor
         /// </summary>
-        public MenuViewModel(CloseMenuDelegate closeMenu, ShowHotItWorksDelegate showHotItWorks, UploadFilesDelegate uploadFiles)
+        public MenuViewModel(CloseMenuDelegate closeMenu, ShowHowItWorksDelegate showHowItWorks, UploadFilesDelegate uploadFiles)
         {
             _closeMenu = closeMenu;
-            _showHotItWorks = showHotItWorks;
+            _showHowItWorks = showHowItWorks;
             _uploadFiles = uploadFiles;
 
             OnMenuEntry = new RelayCommand((p) => { ExecuteOnMenuEntryCommand(p); });
@@ -69,10 +69,10 @@ namespace MagicMove.ViewModels
                     Process.Start(new ProcessStartInfo(SUPPORT_WEB_LINK) { UseShellExecute = true });
                     break;
                 case MenuOptionsEnum.HowItWorks:
-                    if (_showHotItWorks != null)
+                    if (_showHowItWorks != null)
                     {
                         Analytics.Instance.TutorialOpened(AnalyticsOpEnum.hamburgerMenu);
-                        _showHotItWorks.Invoke();
+                        _showHowItWorks.Invoke();
                     }
                     break;
             }
