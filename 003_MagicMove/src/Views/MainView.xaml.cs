@@ -12,7 +12,7 @@ namespace MagicMove.Views
     /// <summary>
     /// Interaction logic for MainView.xaml
     /// </summary>
-    public partial class MainView : AspectRationWindow
+    public partial class MainView : AspectRatioWindow
     {
         private HowItWorksView _howItWorksView;
         private MainViewModel _mainViewModel;

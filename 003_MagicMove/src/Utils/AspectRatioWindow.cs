@@ -7,7 +7,7 @@ namespace MagicMove.Utils
     /// A window that keeps, while it is resized, the width to height ratio it had when it loaded,
     /// and that can be dragged out of the maximized state.
     /// </summary>
-    public class AspectRationWindow : Window
+    public class AspectRatioWindow : Window
     {
         private double _aspectRatio;
 
