@@ -164,9 +164,9 @@ namespace MagicMove.Models
                     {
                         // Center square crop: a 300x200 image gives cropSize 200, cropX 50, cropY
                         // 0.
-                        var cropSize = Convert.ToInt32(Math.Min(_image.PixelWidth, this._image.PixelHeight));
-                        var cropX = Convert.ToInt32((_image.PixelWidth - cropSize) / 2);
-                        var cropY = Convert.ToInt32((_image.PixelHeight - cropSize) / 2);
+                        var cropSize = Math.Min(_image.PixelWidth, this._image.PixelHeight);
+                        var cropX = (_image.PixelWidth - cropSize) / 2;
+                        var cropY = (_image.PixelHeight - cropSize) / 2;
 
                         _thumbnail = new CroppedBitmap(this._image, new System.Windows.Int32Rect(cropX, cropY, cropSize, cropSize));
                     }

@@ -250,10 +250,8 @@ namespace MagicMove.Services
             string message = "[none]";
             if (param != null)
             {
-                // The cast selects the IEnumerable<T> overload, giving one "[key, value]" line per
-                // pair; without it Join would pick the params object[] overload and print the
-                // dictionary type name.
-                message = string.Join(Environment.NewLine, (IEnumerable<KeyValuePair<string, string>>)param);
+                // One "[key, value]" line per pair.
+                message = string.Join(Environment.NewLine, param);
             }
 
             // Logged before sending, so the entry appears even if SendAnalytics fails; a null
