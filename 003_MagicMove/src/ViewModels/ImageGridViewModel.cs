@@ -45,7 +45,7 @@ namespace MagicMove.ViewModels
         /// Drops with more files than this are rejected as a whole, with the "no upload" snackbar,
         /// before any extension is checked.
         /// </summary>
-        private const int MAX_FILES_IN_UPLOAD = 45;
+        public const int MAX_FILES_IN_UPLOAD = 45;
 
         private readonly object _collectionLock = new object();
         private readonly DDHelper _ddHelper = new DDHelper();

@@ -59,7 +59,7 @@ namespace MagicMove.ViewModels
         /// </summary>
         public bool SetUploadMsg(int uploadedPhotos)
         {
-            if (_totalUploadNum + uploadedPhotos > 45)
+            if (_totalUploadNum + uploadedPhotos > ImageGridViewModel.MAX_FILES_IN_UPLOAD)
             {
                 SetNoUpload();
                 return false;
@@ -88,7 +88,7 @@ namespace MagicMove.ViewModels
         public void SetNoUpload()
         {
             TabToOpen = UnisonTabs.Gallery;
-            Message = string.Format(Resource.snack_can_not_upload, 45);
+            Message = string.Format(Resource.snack_can_not_upload, ImageGridViewModel.MAX_FILES_IN_UPLOAD);
         }
 
         /// <summary>

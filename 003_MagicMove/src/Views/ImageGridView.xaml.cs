@@ -33,7 +33,7 @@ namespace MagicMove.Views
             // ScrollViewer can be found here, before the control is loaded.
             _scrollViewer = GetDescendantByType(ImagesGrid, typeof(ScrollViewer)) as ScrollViewer;
 
-            GridTransfer.Text = String.Format(Properties.Resource.grid_trans, 45);
+            GridTransfer.Text = String.Format(Properties.Resource.grid_trans, ImageService.MAX_IMAGES);
         }
 
         /// <summary>
