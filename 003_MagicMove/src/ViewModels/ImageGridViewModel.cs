@@ -45,7 +45,7 @@ namespace MagicMove.ViewModels
         /// Drops with more files than this are rejected as a whole, with the "no upload" snackbar,
         /// before any extension is checked.
         /// </summary>
-        private const int MAX_FILES_IN_UPLOAD = 45;
+        public const int MAX_FILES_IN_UPLOAD = 45;
 
         private readonly object _collectionLock = new object();
         private readonly DDHelper _ddHelper = new DDHelper();
@@ -76,7 +76,7 @@ namespace MagicMove.ViewModels
 
         #region C'tors
 
-        public ImageGridViewModel(MenuViewModel.ShowHotItWorksDelegate showHotItWorks)
+        public ImageGridViewModel(MenuViewModel.ShowHowItWorksDelegate showHowItWorks)
         {
             // Start the image service
             ImageService.Instance.OnFileUpdate += OnFileChange;
@@ -85,7 +85,7 @@ namespace MagicMove.ViewModels
             ImageService.Instance.Init();
 
             // Create tier-2 view models 
-            _menuViewModel = new MenuViewModel(OnCloseMenu, showHotItWorks, HandleFileUpload);
+            _menuViewModel = new MenuViewModel(OnCloseMenu, showHowItWorks, HandleFileUpload);
             _statusBarViewModel = new StatusBarViewModel(OnStatusBarAction);
             _confirmationViewModel = new ConfirmationViewModel(OnCancelConfirmationAction);
             
