@@ -5,7 +5,6 @@ using Brimerix.Os;
 using Brimerix.UiCommon;
 using Windows.Storage;
 using level_enum = Brimerix.UiCommon.level_enum;
-using loggerSwig = Brimerix.UiCommon.SwigLogger;
 
 namespace Brimerix.WebPhoneClient
 {
@@ -15,7 +14,7 @@ namespace Brimerix.WebPhoneClient
         {
             // The implementation is set before Common settings and Enabled, so the first entry
             // goes through it.
-            Logger.LoggerImpl = new loggerSwig();
+            Logger.LoggerImpl = new SwigLogger();
 
             level_enum_spdlog valueDebugLevel;
             bool valuePrivate;
