@@ -97,20 +97,20 @@ namespace Brimerix.WebPhoneClient.SysEvents
             //BtHeadsetPlugged
             bool plugged = _audioDevicesState.isBtHeadsetPluggedIn();
             Logger.Log($"onBtHeadsetPluggedIn: plugged={plugged}");
-            var m1 = new ValueSet();
-            m1.Add("class", "AudioState");
-            m1.Add("event", "BtHeadsetPlugged");
-            m1.Add("value", plugged);
-            SendMessage(m1);
+            var pluggedMessage = new ValueSet();
+            pluggedMessage.Add("class", "AudioState");
+            pluggedMessage.Add("event", "BtHeadsetPlugged");
+            pluggedMessage.Add("value", plugged);
+            SendMessage(pluggedMessage);
 
             //State
             AudioState state = _audioDevicesState.getAudioState();
             Logger.Log($"onStateChanged: state={(int)state}");
-            var m2 = new ValueSet();
-            m2.Add("class", "AudioState");
-            m2.Add("event", "AudioDevices");
-            m2.Add("value", (int)state);
-            SendMessage(m2);
+            var stateMessage = new ValueSet();
+            stateMessage.Add("class", "AudioState");
+            stateMessage.Add("event", "AudioDevices");
+            stateMessage.Add("value", (int)state);
+            SendMessage(stateMessage);
         }
 
         /// <summary>

@@ -36,16 +36,16 @@ namespace Brimerix.WebPhoneClient.SysEvents
         }
 
         // Send System Event through app service to service
-        private async void OnSystemEvent(string eve)
+        private async void OnSystemEvent(string eventName)
         {
-            Logger.Log($"Trying to send {eve} event through app service");
-            if (await _pipeAppService.SendEvent(new ValueSet() { { "class", "SystemEvent" }, { "event", eve } }))
+            Logger.Log($"Trying to send {eventName} event through app service");
+            if (await _pipeAppService.SendEvent(new ValueSet() { { "class", "SystemEvent" }, { "event", eventName } }))
             {
-                Logger.Log($"Sent {eve} event through app service");
+                Logger.Log($"Sent {eventName} event through app service");
             }
             else
             {
-                Logger.Log(level_enum.err, $"Failed to send {eve} event");
+                Logger.Log(level_enum.err, $"Failed to send {eventName} event");
             }
         }
     }

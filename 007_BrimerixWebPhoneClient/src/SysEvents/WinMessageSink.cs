@@ -149,8 +149,8 @@ namespace Brimerix.WebPhoneClient.SysEvents
             // to receive window message we need to register the window in the Win32-window-hook-message-list of HwndSource
             // The HwndSource can be retreived by HwndSource.FromHwnd(HwndInteropHelper.Handle).
 
-            IntPtr handle1 = new WindowInteropHelper(_hiddenWindow).Handle;
-            if (handle1 == IntPtr.Zero)
+            IntPtr windowHandle = new WindowInteropHelper(_hiddenWindow).Handle;
+            if (windowHandle == IntPtr.Zero)
             {
                 Logger.Log(level_enum.err, "couldn't create WindowInteropHelper");
                 return;
@@ -158,7 +158,7 @@ namespace Brimerix.WebPhoneClient.SysEvents
 
             // Kept in a field so the same delegate instance can be removed in Stop.
             _lidHook = new HwndSourceHook(OnWin32MessageHandler);
-            HwndSource.FromHwnd(handle1).AddHook(_lidHook);
+            HwndSource.FromHwnd(windowHandle).AddHook(_lidHook);
 
             Logger.Log("hidden window created successfully");
         }
@@ -241,8 +241,8 @@ namespace Brimerix.WebPhoneClient.SysEvents
             if (ps.PowerSetting == GUID_LIDSWITCH_STATE_CHANGE)
             {
                 // Nonzero data means the lid is open.
-                bool isKbdAttached = (ps.Data != 0);
-                if (isKbdAttached)
+                bool isLidOpen = (ps.Data != 0);
+                if (isLidOpen)
                 {
                     Logger.Log("lid state changed to open, simulating wake-up/resume event");
                     OnWakeup?.Invoke();
@@ -256,7 +256,7 @@ namespace Brimerix.WebPhoneClient.SysEvents
                 {
                     Logger.Log("lid state changed to closed - but detected more than one screen connected");
                 }
-                _previousLidState = isKbdAttached;
+                _previousLidState = isLidOpen;
             }
             else if (ps.PowerSetting == GUID_MONITOR_POWER_ON)
             {
