@@ -36,7 +36,7 @@ namespace Brimerix.WebPhoneClient
                 return;
             // Subscribers run before the reply, which is the request set with Result 0 added.
             OnWaitForUwpToCloseThenLaunch?.Invoke();
-            message.Add("Result", (int)0);
+            message.Add("Result", 0);
             // construct response
             response?.Invoke(message);
         }

@@ -69,8 +69,7 @@ namespace Brimerix.WebPhoneClient.BtDriver
         static string GetDriverInstallerPath()
         {
             var currentFolder = Path.GetDirectoryName(Assembly.GetExecutingAssembly().Location);
-            string execPath = Path.Combine(currentFolder, DRIVER_PACKAGE_EXECUTABLE);
-            return execPath;
+            return Path.Combine(currentFolder, DRIVER_PACKAGE_EXECUTABLE);
         }
         /// <summary>
         /// Returns true as soon as the process is launched; it does not wait for the exit code. A
