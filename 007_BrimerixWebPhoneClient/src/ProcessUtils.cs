@@ -67,7 +67,7 @@ namespace Brimerix.WebPhoneClient
                         bool unused;
                         bool modified = processSecurity.ModifyAccessRule(AccessControlModification.Reset, newAccessRule, out unused);
                         // Success needs both the reset to apply and the modification flag to be
-                        // set; if the user has no rule, the false from line 44 stays.
+                        // set; if the user has no rule, the false set above stays.
                         retVal = unused && modified;
                         break;
                     }

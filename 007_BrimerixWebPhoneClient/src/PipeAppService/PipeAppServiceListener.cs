@@ -212,7 +212,7 @@ namespace Brimerix.WebPhoneClient.PipeAppService
       }
       else if (message == "Connected")
       {
-        // SendClientMessage refuses to send until this flag is set. Nothing shown clears it.
+        // SendClientMessage refuses to send until this flag is set. CloseConnectionLocked clears it.
         ConnectedToClient = true;
         ClientConnected?.Invoke();
       }
