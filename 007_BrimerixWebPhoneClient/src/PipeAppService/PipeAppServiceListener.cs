@@ -44,12 +44,7 @@ namespace Brimerix.WebPhoneClient.PipeAppService
     /// <param name="serviceName">AppService name</param>
     /// <param name="packageFamilyName">Client AppService package family name</param>
     /// <returns>Connection status, Success on connect.</returns>
-    public async Task
-    <AppServiceConnectionStatus> ConnectToAppServiceAsync
-    (
-      string serviceName,
-      string packageFamilyName
-    )
+    public async Task<AppServiceConnectionStatus> ConnectToAppServiceAsync(string serviceName, string packageFamilyName)
     {
       Logger.Log("serviceName: " + serviceName + ", packageFamilyName: " + packageFamilyName);
 
