@@ -44,8 +44,7 @@ public abstract class DoubleAddressErrorCodeCallbackImpl : IDisposable {
   }
 
   public virtual bool unpin() {
-    bool ret = CommonPINVOKE.DoubleAddressErrorCodeCallbackImpl_unpin(swigCPtr);
-    return ret;
+    return CommonPINVOKE.DoubleAddressErrorCodeCallbackImpl_unpin(swigCPtr);
   }
 
   /// <summary>

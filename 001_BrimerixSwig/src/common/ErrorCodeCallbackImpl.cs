@@ -44,8 +44,7 @@ public abstract class ErrorCodeCallbackImpl : IDisposable {
   }
 
   public virtual bool unpin() {
-    bool ret = CommonPINVOKE.ErrorCodeCallbackImpl_unpin(swigCPtr);
-    return ret;
+    return CommonPINVOKE.ErrorCodeCallbackImpl_unpin(swigCPtr);
   }
 
   /// <summary>

@@ -43,8 +43,7 @@ public abstract class ErrorCodeConstRefCallbackImpl : IDisposable {
   }
 
   public virtual bool unpin() {
-    bool ret = CommonPINVOKE.ErrorCodeConstRefCallbackImpl_unpin(swigCPtr);
-    return ret;
+    return CommonPINVOKE.ErrorCodeConstRefCallbackImpl_unpin(swigCPtr);
   }
 
   /// <summary>

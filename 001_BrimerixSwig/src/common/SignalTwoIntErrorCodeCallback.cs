@@ -54,13 +54,11 @@ public class SignalTwoIntErrorCodeCallback : IDisposable {
   }
 
   public bool empty() {
-    bool ret = CommonPINVOKE.SignalTwoIntErrorCodeCallback_empty(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalTwoIntErrorCodeCallback_empty(swigCPtr);
   }
 
   public uint num_slots() {
-    uint ret = CommonPINVOKE.SignalTwoIntErrorCodeCallback_num_slots(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalTwoIntErrorCodeCallback_num_slots(swigCPtr);
   }
 
   public void call(int arg0, int arg1, error_code arg2) {

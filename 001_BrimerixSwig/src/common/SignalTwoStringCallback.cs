@@ -52,13 +52,11 @@ public class SignalTwoStringCallback : IDisposable {
   }
 
   public bool empty() {
-    bool ret = CommonPINVOKE.SignalTwoStringCallback_empty(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalTwoStringCallback_empty(swigCPtr);
   }
 
   public uint num_slots() {
-    uint ret = CommonPINVOKE.SignalTwoStringCallback_num_slots(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalTwoStringCallback_num_slots(swigCPtr);
   }
 
   public void call(string arg0, string arg1) {

@@ -53,13 +53,11 @@ public class SignalTwoStringErrorCodeCallback : IDisposable {
   }
 
   public bool empty() {
-    bool ret = CommonPINVOKE.SignalTwoStringErrorCodeCallback_empty(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalTwoStringErrorCodeCallback_empty(swigCPtr);
   }
 
   public uint num_slots() {
-    uint ret = CommonPINVOKE.SignalTwoStringErrorCodeCallback_num_slots(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalTwoStringErrorCodeCallback_num_slots(swigCPtr);
   }
 
   public void call(string arg0, string arg1, error_code arg2) {

@@ -54,13 +54,11 @@ public class SignalTwoStringIntErrorCodeCallback : IDisposable {
   }
 
   public bool empty() {
-    bool ret = CommonPINVOKE.SignalTwoStringIntErrorCodeCallback_empty(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalTwoStringIntErrorCodeCallback_empty(swigCPtr);
   }
 
   public uint num_slots() {
-    uint ret = CommonPINVOKE.SignalTwoStringIntErrorCodeCallback_num_slots(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalTwoStringIntErrorCodeCallback_num_slots(swigCPtr);
   }
 
   public void call(string arg0, string arg1, int arg2, error_code arg3) {

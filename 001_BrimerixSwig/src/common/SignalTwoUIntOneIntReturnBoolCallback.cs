@@ -50,13 +50,11 @@ public class SignalTwoUIntOneIntReturnBoolCallback : IDisposable {
   }
 
   public bool empty() {
-    bool ret = CommonPINVOKE.SignalTwoUIntOneIntReturnBoolCallback_empty(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalTwoUIntOneIntReturnBoolCallback_empty(swigCPtr);
   }
 
   public uint num_slots() {
-    uint ret = CommonPINVOKE.SignalTwoUIntOneIntReturnBoolCallback_num_slots(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalTwoUIntOneIntReturnBoolCallback_num_slots(swigCPtr);
   }
 
   /// <summary>
@@ -64,8 +62,7 @@ public class SignalTwoUIntOneIntReturnBoolCallback : IDisposable {
   /// computed here.
   /// </summary>
   public bool call(uint arg0, uint arg1, int arg2) {
-    bool ret = CommonPINVOKE.SignalTwoUIntOneIntReturnBoolCallback_call(swigCPtr, arg0, arg1, arg2);
-    return ret;
+    return CommonPINVOKE.SignalTwoUIntOneIntReturnBoolCallback_call(swigCPtr, arg0, arg1, arg2);
   }
 
 }

@@ -52,18 +52,15 @@ public class SignalTwoUIntReturnBoolCallback : IDisposable {
   }
 
   public bool empty() {
-    bool ret = CommonPINVOKE.SignalTwoUIntReturnBoolCallback_empty(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalTwoUIntReturnBoolCallback_empty(swigCPtr);
   }
 
   public uint num_slots() {
-    uint ret = CommonPINVOKE.SignalTwoUIntReturnBoolCallback_num_slots(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalTwoUIntReturnBoolCallback_num_slots(swigCPtr);
   }
 
   public bool call(uint arg0, uint arg1) {
-    bool ret = CommonPINVOKE.SignalTwoUIntReturnBoolCallback_call(swigCPtr, arg0, arg1);
-    return ret;
+    return CommonPINVOKE.SignalTwoUIntReturnBoolCallback_call(swigCPtr, arg0, arg1);
   }
 
 }

@@ -53,13 +53,11 @@ public class SignalTwoUintCallback : IDisposable {
   }
 
   public bool empty() {
-    bool ret = CommonPINVOKE.SignalTwoUintCallback_empty(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalTwoUintCallback_empty(swigCPtr);
   }
 
   public uint num_slots() {
-    uint ret = CommonPINVOKE.SignalTwoUintCallback_num_slots(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalTwoUintCallback_num_slots(swigCPtr);
   }
 
   public void call(uint arg0, uint arg1) {

@@ -52,13 +52,11 @@ public class SignalTwoUintsIntCallback : IDisposable {
   }
 
   public bool empty() {
-    bool ret = CommonPINVOKE.SignalTwoUintsIntCallback_empty(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalTwoUintsIntCallback_empty(swigCPtr);
   }
 
   public uint num_slots() {
-    uint ret = CommonPINVOKE.SignalTwoUintsIntCallback_num_slots(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalTwoUintsIntCallback_num_slots(swigCPtr);
   }
 
   public void call(uint arg0, uint arg1, int arg2) {

@@ -53,13 +53,11 @@ public class SignalTwoWstringCallback : IDisposable {
   }
 
   public bool empty() {
-    bool ret = CommonPINVOKE.SignalTwoWstringCallback_empty(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalTwoWstringCallback_empty(swigCPtr);
   }
 
   public uint num_slots() {
-    uint ret = CommonPINVOKE.SignalTwoWstringCallback_num_slots(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalTwoWstringCallback_num_slots(swigCPtr);
   }
 
   public void call(string arg0, string arg1) {

@@ -52,13 +52,11 @@ public class SignalUintCallback : IDisposable {
   }
 
   public bool empty() {
-    bool ret = CommonPINVOKE.SignalUintCallback_empty(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalUintCallback_empty(swigCPtr);
   }
 
   public uint num_slots() {
-    uint ret = CommonPINVOKE.SignalUintCallback_num_slots(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalUintCallback_num_slots(swigCPtr);
   }
 
   public void call(uint arg0) {

@@ -54,13 +54,11 @@ public class SignalUintErrorCodeCallback : IDisposable {
   }
 
   public bool empty() {
-    bool ret = CommonPINVOKE.SignalUintErrorCodeCallback_empty(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalUintErrorCodeCallback_empty(swigCPtr);
   }
 
   public uint num_slots() {
-    uint ret = CommonPINVOKE.SignalUintErrorCodeCallback_num_slots(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalUintErrorCodeCallback_num_slots(swigCPtr);
   }
 
   public void call(uint arg0, error_code arg1) {

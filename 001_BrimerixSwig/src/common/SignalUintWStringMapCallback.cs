@@ -59,13 +59,11 @@ public class SignalUintWStringMapCallback : IDisposable {
   }
 
   public bool empty() {
-    bool ret = CommonPINVOKE.SignalUintWStringMapCallback_empty(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalUintWStringMapCallback_empty(swigCPtr);
   }
 
   public uint num_slots() {
-    uint ret = CommonPINVOKE.SignalUintWStringMapCallback_num_slots(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalUintWStringMapCallback_num_slots(swigCPtr);
   }
 
   public void call(MapUintWString arg0) {

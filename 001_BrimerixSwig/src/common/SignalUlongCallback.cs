@@ -55,13 +55,11 @@ public class SignalUlongCallback : IDisposable {
   }
 
   public bool empty() {
-    bool ret = CommonPINVOKE.SignalUlongCallback_empty(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalUlongCallback_empty(swigCPtr);
   }
 
   public uint num_slots() {
-    uint ret = CommonPINVOKE.SignalUlongCallback_num_slots(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalUlongCallback_num_slots(swigCPtr);
   }
 
   public void call(ulong arg0) {

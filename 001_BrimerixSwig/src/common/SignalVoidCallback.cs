@@ -57,13 +57,11 @@ public class SignalVoidCallback : IDisposable {
   }
 
   public bool empty() {
-    bool ret = CommonPINVOKE.SignalVoidCallback_empty(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalVoidCallback_empty(swigCPtr);
   }
 
   public uint num_slots() {
-    uint ret = CommonPINVOKE.SignalVoidCallback_num_slots(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalVoidCallback_num_slots(swigCPtr);
   }
 
   public void call() {

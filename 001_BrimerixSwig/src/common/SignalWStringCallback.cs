@@ -56,13 +56,11 @@ public class SignalWStringCallback : IDisposable {
   }
 
   public bool empty() {
-    bool ret = CommonPINVOKE.SignalWStringCallback_empty(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalWStringCallback_empty(swigCPtr);
   }
 
   public uint num_slots() {
-    uint ret = CommonPINVOKE.SignalWStringCallback_num_slots(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalWStringCallback_num_slots(swigCPtr);
   }
 
   /// <summary>

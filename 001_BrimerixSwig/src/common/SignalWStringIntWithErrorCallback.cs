@@ -54,13 +54,11 @@ public class SignalWStringIntWithErrorCallback : IDisposable {
   }
 
   public bool empty() {
-    bool ret = CommonPINVOKE.SignalWStringIntWithErrorCallback_empty(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalWStringIntWithErrorCallback_empty(swigCPtr);
   }
 
   public uint num_slots() {
-    uint ret = CommonPINVOKE.SignalWStringIntWithErrorCallback_num_slots(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalWStringIntWithErrorCallback_num_slots(swigCPtr);
   }
 
   public void call(string arg0, int arg1, error_code arg2) {

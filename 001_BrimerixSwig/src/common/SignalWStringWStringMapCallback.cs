@@ -53,13 +53,11 @@ public class SignalWStringWStringMapCallback : IDisposable {
   }
 
   public bool empty() {
-    bool ret = CommonPINVOKE.SignalWStringWStringMapCallback_empty(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalWStringWStringMapCallback_empty(swigCPtr);
   }
 
   public uint num_slots() {
-    uint ret = CommonPINVOKE.SignalWStringWStringMapCallback_num_slots(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalWStringWStringMapCallback_num_slots(swigCPtr);
   }
 
   public void call(MapWstringWstring arg0) {

@@ -58,13 +58,11 @@ public class SignalWStringWStringMapErrorCallback : IDisposable {
   }
 
   public bool empty() {
-    bool ret = CommonPINVOKE.SignalWStringWStringMapErrorCallback_empty(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalWStringWStringMapErrorCallback_empty(swigCPtr);
   }
 
   public uint num_slots() {
-    uint ret = CommonPINVOKE.SignalWStringWStringMapErrorCallback_num_slots(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalWStringWStringMapErrorCallback_num_slots(swigCPtr);
   }
 
   public void call(MapWstringWstring arg0, error_code arg1) {

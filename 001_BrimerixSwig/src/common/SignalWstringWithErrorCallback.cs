@@ -53,13 +53,11 @@ public class SignalWstringWithErrorCallback : IDisposable {
   }
 
   public bool empty() {
-    bool ret = CommonPINVOKE.SignalWstringWithErrorCallback_empty(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalWstringWithErrorCallback_empty(swigCPtr);
   }
 
   public uint num_slots() {
-    uint ret = CommonPINVOKE.SignalWstringWithErrorCallback_num_slots(swigCPtr);
-    return ret;
+    return CommonPINVOKE.SignalWstringWithErrorCallback_num_slots(swigCPtr);
   }
 
   public void call(string arg0, error_code arg1) {

@@ -41,8 +41,7 @@ public abstract class StringBoolCallbackImpl : IDisposable {
   }
 
   public virtual bool unpin() {
-    bool ret = CommonPINVOKE.StringBoolCallbackImpl_unpin(swigCPtr);
-    return ret;
+    return CommonPINVOKE.StringBoolCallbackImpl_unpin(swigCPtr);
   }
 
   /// <summary>

@@ -41,8 +41,7 @@ public abstract class StringCallbackEventImpl : IDisposable {
   }
 
   public virtual bool unpin() {
-    bool ret = CommonPINVOKE.StringCallbackEventImpl_unpin(swigCPtr);
-    return ret;
+    return CommonPINVOKE.StringCallbackEventImpl_unpin(swigCPtr);
   }
 
   /// <summary>

@@ -41,8 +41,7 @@ public abstract class StringCallbackImpl : IDisposable {
   }
 
   public virtual bool unpin() {
-    bool ret = CommonPINVOKE.StringCallbackImpl_unpin(swigCPtr);
-    return ret;
+    return CommonPINVOKE.StringCallbackImpl_unpin(swigCPtr);
   }
 
   /// <summary>

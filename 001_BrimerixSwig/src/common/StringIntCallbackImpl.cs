@@ -41,8 +41,7 @@ public abstract class StringIntCallbackImpl : IDisposable {
   }
 
   public virtual bool unpin() {
-    bool ret = CommonPINVOKE.StringIntCallbackImpl_unpin(swigCPtr);
-    return ret;
+    return CommonPINVOKE.StringIntCallbackImpl_unpin(swigCPtr);
   }
 
   /// <summary>

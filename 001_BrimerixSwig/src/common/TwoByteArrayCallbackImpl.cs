@@ -42,8 +42,7 @@ public abstract class TwoByteArrayCallbackImpl : IDisposable {
   }
 
   public virtual bool unpin() {
-    bool ret = CommonPINVOKE.TwoByteArrayCallbackImpl_unpin(swigCPtr);
-    return ret;
+    return CommonPINVOKE.TwoByteArrayCallbackImpl_unpin(swigCPtr);
   }
 
   /// <summary>

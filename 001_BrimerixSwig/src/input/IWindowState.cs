@@ -49,13 +49,11 @@ public class IWindowState : IDisposable {
   }
 
   public virtual bool getHovered() {
-    bool ret = InputPINVOKE.IWindowState_getHovered(swigCPtr);
-    return ret;
+    return InputPINVOKE.IWindowState_getHovered(swigCPtr);
   }
 
   public virtual bool getFocued() {
-    bool ret = InputPINVOKE.IWindowState_getFocued(swigCPtr);
-    return ret;
+    return InputPINVOKE.IWindowState_getFocued(swigCPtr);
   }
 
   private void SwigDirectorConnect() {
