@@ -66,8 +66,7 @@ public abstract class AudioStateCallbackImpl : IDisposable {
 
   private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
     System.Reflection.MethodInfo methodInfo = this.GetType().GetMethod(methodName, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic, null, methodTypes, null);
-    bool hasDerivedMethod = methodInfo.DeclaringType.IsSubclassOf(typeof(AudioStateCallbackImpl));
-    return hasDerivedMethod;
+    return methodInfo.DeclaringType.IsSubclassOf(typeof(AudioStateCallbackImpl));
   }
 
   private  void SwigDirectorpin() {

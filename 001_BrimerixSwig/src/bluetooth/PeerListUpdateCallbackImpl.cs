@@ -73,7 +73,7 @@ public abstract class PeerListUpdateCallbackImpl : IDisposable {
     System.Reflection.MethodInfo methodInfo = this.GetType().GetMethod(methodName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic, null, methodTypes, null);
     // A method declared by a subclass counts as overridden. Since call is abstract, this always
     // holds for call.
-    return ((methodInfo.DeclaringType.IsSubclassOf(typeof(PeerListUpdateCallbackImpl))) ? true : false);
+    return methodInfo.DeclaringType.IsSubclassOf(typeof(PeerListUpdateCallbackImpl));
   }
 
   private void SwigDirectorpin() {

@@ -64,8 +64,7 @@ public abstract class BoolStringCallbackImpl : IDisposable {
   private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
     // NonPublic is needed because call is protected. The exact parameter types pick the overload.
     System.Reflection.MethodInfo methodInfo = this.GetType().GetMethod(methodName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, methodTypes, null);
-    bool hasDerivedMethod = methodInfo.DeclaringType.IsSubclassOf(typeof(BoolStringCallbackImpl));
-    return hasDerivedMethod;
+    return methodInfo.DeclaringType.IsSubclassOf(typeof(BoolStringCallbackImpl));
   }
 
   /// <summary>

@@ -69,8 +69,7 @@ public abstract class BoolStringStringCallbackImpl : IDisposable {
   /// </summary>
   private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
     System.Reflection.MethodInfo methodInfo = this.GetType().GetMethod(methodName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, methodTypes, null);
-    bool hasDerivedMethod = methodInfo.DeclaringType.IsSubclassOf(typeof(BoolStringStringCallbackImpl));
-    return hasDerivedMethod;
+    return methodInfo.DeclaringType.IsSubclassOf(typeof(BoolStringStringCallbackImpl));
   }
 
   public BoolStringStringCallbackImpl() : this(CommonPINVOKE.new_BoolStringStringCallbackImpl(), true) {

@@ -68,8 +68,7 @@ public abstract class LongCallbackImpl : IDisposable {
   private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
     System.Reflection.MethodInfo methodInfo = this.GetType().GetMethod(methodName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, methodTypes, null);
     // True only when the matching method is declared below LongCallbackImpl, not in this base.
-    bool hasDerivedMethod = methodInfo.DeclaringType.IsSubclassOf(typeof(LongCallbackImpl));
-    return hasDerivedMethod;
+    return methodInfo.DeclaringType.IsSubclassOf(typeof(LongCallbackImpl));
   }
 
   private void SwigDirectorpin() {

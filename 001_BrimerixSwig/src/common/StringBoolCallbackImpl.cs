@@ -67,8 +67,7 @@ public abstract class StringBoolCallbackImpl : IDisposable {
     // Matches the exact signature, non-public members included. A match declared in a subclass
     // counts as an override.
     System.Reflection.MethodInfo methodInfo = this.GetType().GetMethod(methodName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, methodTypes, null);
-    bool hasDerivedMethod = methodInfo.DeclaringType.IsSubclassOf(typeof(StringBoolCallbackImpl));
-    return hasDerivedMethod;
+    return methodInfo.DeclaringType.IsSubclassOf(typeof(StringBoolCallbackImpl));
   }
 
   private void SwigDirectorpin() {

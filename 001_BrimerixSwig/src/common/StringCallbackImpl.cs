@@ -67,8 +67,7 @@ public abstract class StringCallbackImpl : IDisposable {
     // Exact signature lookup including non-public members. Declaration in a subclass means an
     // override.
     System.Reflection.MethodInfo methodInfo = this.GetType().GetMethod(methodName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, methodTypes, null);
-    bool hasDerivedMethod = methodInfo.DeclaringType.IsSubclassOf(typeof(StringCallbackImpl));
-    return hasDerivedMethod;
+    return methodInfo.DeclaringType.IsSubclassOf(typeof(StringCallbackImpl));
   }
 
   private void SwigDirectorpin() {

@@ -67,8 +67,7 @@ public abstract class StringIntCallbackImpl : IDisposable {
     // Looks up this exact signature, non-public included. A match declared in a subclass means an
     // override.
     System.Reflection.MethodInfo methodInfo = this.GetType().GetMethod(methodName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, methodTypes, null);
-    bool hasDerivedMethod = methodInfo.DeclaringType.IsSubclassOf(typeof(StringIntCallbackImpl));
-    return hasDerivedMethod;
+    return methodInfo.DeclaringType.IsSubclassOf(typeof(StringIntCallbackImpl));
   }
 
   private void SwigDirectorpin() {

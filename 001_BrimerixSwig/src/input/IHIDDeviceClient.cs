@@ -113,8 +113,7 @@ public class IHIDDeviceClient : IDisposable {
   /// </summary>
   private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
     System.Reflection.MethodInfo methodInfo = GetType().GetMethod(methodName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, methodTypes, null);
-    bool hasDerived = (methodInfo.DeclaringType.IsSubclassOf(typeof(IHIDDeviceClient)));
-    return hasDerived;
+    return methodInfo.DeclaringType.IsSubclassOf(typeof(IHIDDeviceClient));
   }
 
   private IntPtr SwigDirectorconnect(string btAddress) {

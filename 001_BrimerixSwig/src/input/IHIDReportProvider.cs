@@ -123,8 +123,7 @@ public class IHIDReportProvider : IDisposable {
   /// </summary>
   private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
     System.Reflection.MethodInfo methodInfo = GetType().GetMethod(methodName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, methodTypes, null);
-    bool hasDerived = (methodInfo.DeclaringType.IsSubclassOf(typeof(IHIDReportProvider)));
-    return hasDerived;
+    return methodInfo.DeclaringType.IsSubclassOf(typeof(IHIDReportProvider));
   }
 
   private void SwigDirectorsetDevice(IntPtr device) {

@@ -108,8 +108,7 @@ public class IRemoteMouseInfoProvider : IDisposable {
   private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
     System.Reflection.MethodInfo methodInfo = this.GetType().GetMethod(methodName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, methodTypes, null);
     // True only when the found method is declared by a subclass, which means it is overridden.
-    bool hasDerivedMethod = methodInfo.DeclaringType.IsSubclassOf(typeof(IRemoteMouseInfoProvider));
-    return hasDerivedMethod;
+    return methodInfo.DeclaringType.IsSubclassOf(typeof(IRemoteMouseInfoProvider));
   }
 
   private void SwigDirectorstart(IntPtr callback) {

@@ -68,8 +68,7 @@ public class IWindowState : IDisposable {
     System.Reflection.MethodInfo methodInfo = this.GetType().GetMethod(methodName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, methodTypes, null);
     // A method declared only on IWindowState is not a subclass of itself, so only overrides in
     // derived types get a delegate.
-    bool hasDerivedMethod = methodInfo.DeclaringType.IsSubclassOf(typeof(IWindowState));
-    return hasDerivedMethod;
+    return methodInfo.DeclaringType.IsSubclassOf(typeof(IWindowState));
   }
 
   private bool SwigDirectorgetHovered() {

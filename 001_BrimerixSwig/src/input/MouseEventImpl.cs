@@ -74,8 +74,7 @@ public abstract class MouseEventImpl : IDisposable {
   private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
     System.Reflection.MethodInfo methodInfo = this.GetType().GetMethod(methodName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, methodTypes, null);
     // True only when the method is declared by a subclass of this class.
-    bool hasDerivedMethod = methodInfo.DeclaringType.IsSubclassOf(typeof(MouseEventImpl));
-    return hasDerivedMethod;
+    return methodInfo.DeclaringType.IsSubclassOf(typeof(MouseEventImpl));
   }
 
   private void SwigDirectorpin() {

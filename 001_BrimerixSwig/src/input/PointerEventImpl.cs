@@ -74,8 +74,7 @@ public abstract class PointerEventImpl : IDisposable {
   private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
     System.Reflection.MethodInfo methodInfo = this.GetType().GetMethod(methodName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, methodTypes, null);
     // True only when the method is declared by a subclass of this class.
-    bool hasDerivedMethod = methodInfo.DeclaringType.IsSubclassOf(typeof(PointerEventImpl));
-    return hasDerivedMethod;
+    return methodInfo.DeclaringType.IsSubclassOf(typeof(PointerEventImpl));
   }
 
   private void SwigDirectorpin() {
