@@ -75,11 +75,8 @@ public class StringBoolCallbackImplPrivate : StringBoolCallbackImpl {
 
   protected override void call(string arg0, bool arg1) {
     if(parent.del != null) {
-      // The handler runs later on the main thread, so the arguments are copied into locals the
-      // closure captures.
-      System.String __dummyArg0 = arg0;
-      System.Boolean __dummyArg1 = arg1;
-      Brimerix.Threading.MainThreadDispatcher.InvokeAsync(new System.Action (() => { parent.del(__dummyArg0, __dummyArg1); }), true);
+      // The handler runs later on the main thread, so the closure captures the arguments.
+      Brimerix.Threading.MainThreadDispatcher.InvokeAsync(new System.Action (() => { parent.del(arg0, arg1); }), true);
       return;
     }
     if (parent.swigCPtr.Handle != IntPtr.Zero) parent.call(arg0, arg1);

@@ -73,9 +73,8 @@ public class StringCallbackImplPrivate : StringCallbackImpl {
 
   protected override void call(string arg0) {
     if(parent.del != null) {
-      // Queued onto the main thread, with the argument copied for the closure.
-      System.String __dummyArg0 = arg0;
-      Brimerix.Threading.MainThreadDispatcher.InvokeAsync(new System.Action (() => { parent.del(__dummyArg0); }), true);
+      // Queued onto the main thread, with the argument captured by the closure.
+      Brimerix.Threading.MainThreadDispatcher.InvokeAsync(new System.Action (() => { parent.del(arg0); }), true);
       return;
     }
     if (parent.swigCPtr.Handle != IntPtr.Zero) parent.call(arg0);

@@ -73,8 +73,7 @@ public class StringCallbackEventImplPrivate : StringCallbackEventImpl {
   protected override void call(Action<string> arg0) {
     if(parent.del != null) {
       // The nested action is captured and the handler is queued onto the main thread.
-      System.Action<System.String> __dummyArg0 = arg0;
-      Brimerix.Threading.MainThreadDispatcher.InvokeAsync(new System.Action (() => { parent.del(__dummyArg0); }), true);
+      Brimerix.Threading.MainThreadDispatcher.InvokeAsync(new System.Action (() => { parent.del(arg0); }), true);
       return;
     }
     if (parent.swigCPtr.Handle != IntPtr.Zero) parent.call(arg0);

@@ -73,11 +73,9 @@ public class StringIntCallbackImplPrivate : StringIntCallbackImpl {
 
   protected override void call(string arg0, int arg1) {
     if(parent.del != null) {
-      // Both arguments are copied for the closure, since the handler runs later on the main
+      // Both arguments are captured by the closure, since the handler runs later on the main
       // thread.
-      System.String __dummyArg0 = arg0;
-      System.Int32 __dummyArg1 = arg1;
-      Brimerix.Threading.MainThreadDispatcher.InvokeAsync(new System.Action (() => { parent.del(__dummyArg0, __dummyArg1); }), true);
+      Brimerix.Threading.MainThreadDispatcher.InvokeAsync(new System.Action (() => { parent.del(arg0, arg1); }), true);
       return;
     }
     // Without a handler the call is passed to the parent, if it holds a native callback.

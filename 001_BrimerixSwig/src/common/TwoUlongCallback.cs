@@ -39,11 +39,9 @@ public class TwoUlongCallback : global::System.IDisposable {
   /// Captures this object, so the delegate keeps it alive and forwards each call to native code.
   /// </summary>
   public System.Action<ulong, ulong> AsDelegate() {
-    System.Action<ulong, ulong> nd = (ulong arg0, ulong arg1) => {
+    return (ulong arg0, ulong arg1) => {
       call(arg0, arg1);
-    }
-    ;
-    return nd;
+    };
   }
 
   public TwoUlongCallback() {
