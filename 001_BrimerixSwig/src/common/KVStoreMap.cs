@@ -146,7 +146,7 @@ public class KVStoreMap : IDisposable, IDictionary<string, KVStore>, ICollection
     }
 
     // Takes a key snapshot, then fetches each value by key.
-    IList<string> keyList = new List<string>((IEnumerable<string>)Keys);
+    IList<string> keyList = new List<string>(Keys);
     for (int i = 0; i < keyList.Count; i++) {
       string currentKey = keyList[i];
       array.SetValue(new KeyValuePair<string, KVStore>(currentKey, this[currentKey]), arrayIndex+i);
@@ -180,7 +180,7 @@ public class KVStoreMap : IDisposable, IDictionary<string, KVStore>, ICollection
     public KVStoreMapEnumerator(KVStoreMap collection)
     {
       collectionRef = collection;
-      keyCollection = new List<string>((IEnumerable<string>)collection.Keys);
+      keyCollection = new List<string>(collection.Keys);
       currentIndex = -1;
       currentObject = null;
       currentSize = collectionRef.Count;

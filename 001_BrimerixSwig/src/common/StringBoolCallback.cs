@@ -86,9 +86,9 @@ public class StringBoolCallbackImplPrivate : StringBoolCallbackImpl {
 
   public delegate void Delegate(string arg0, bool arg1);
   public System.Action<string, bool> AsDelegate() {
-      return (System.Action<string, bool>)((string arg0, bool arg1) => {
+      return (string arg0, bool arg1) => {
         call(arg0, arg1);
-      });
+      };
     }
   private StringBoolCallbackImplPrivate wrapper = null;
   public Delegate del = null;

@@ -84,9 +84,9 @@ public class StringCallbackImplPrivate : StringCallbackImpl {
 
   public delegate void Delegate(string arg0);
   public System.Action<string> AsDelegate() {
-      return (System.Action<string>)((string arg0) => {
+      return (string arg0) => {
         call(arg0);
-      });
+      };
     }
   private StringCallbackImplPrivate wrapper = null;
   public Delegate del = null;

@@ -83,9 +83,9 @@ public class StringCallbackEventImplPrivate : StringCallbackEventImpl {
 
   public delegate void Delegate(Action<string> arg0);
   public System.Action<Action<string>> AsDelegate() {
-      return (System.Action<Action<string>>)((Action<string> arg0) => {
+      return (Action<string> arg0) => {
         call(arg0);
-      });
+      };
     }
   private StringCallbackEventImplPrivate wrapper = null;
   public Delegate del = null;

@@ -86,9 +86,9 @@ public class StringIntCallbackImplPrivate : StringIntCallbackImpl {
 
   public delegate void Delegate(string arg0, int arg1);
   public System.Action<string, int> AsDelegate() {
-      return (System.Action<string, int>)((string arg0, int arg1) => {
+      return (string arg0, int arg1) => {
         call(arg0, arg1);
-      });
+      };
     }
   private StringIntCallbackImplPrivate wrapper = null;
   public Delegate del = null;
