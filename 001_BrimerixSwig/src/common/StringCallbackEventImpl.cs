@@ -41,8 +41,7 @@ public abstract class StringCallbackEventImpl : IDisposable {
   }
 
   public virtual bool unpin() {
-    bool ret = CommonPINVOKE.StringCallbackEventImpl_unpin(swigCPtr);
-    return ret;
+    return CommonPINVOKE.StringCallbackEventImpl_unpin(swigCPtr);
   }
 
   /// <summary>
@@ -67,8 +66,7 @@ public abstract class StringCallbackEventImpl : IDisposable {
   private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
     // Searches public and non-public instance methods with exactly these parameter types.
     System.Reflection.MethodInfo methodInfo = this.GetType().GetMethod(methodName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, methodTypes, null);
-    bool hasDerivedMethod = methodInfo.DeclaringType.IsSubclassOf(typeof(StringCallbackEventImpl));
-    return hasDerivedMethod;
+    return methodInfo.DeclaringType.IsSubclassOf(typeof(StringCallbackEventImpl));
   }
 
   private void SwigDirectorpin() {

@@ -41,8 +41,7 @@ public abstract class StringCallbackImpl : IDisposable {
   }
 
   public virtual bool unpin() {
-    bool ret = CommonPINVOKE.StringCallbackImpl_unpin(swigCPtr);
-    return ret;
+    return CommonPINVOKE.StringCallbackImpl_unpin(swigCPtr);
   }
 
   /// <summary>
@@ -68,8 +67,7 @@ public abstract class StringCallbackImpl : IDisposable {
     // Exact signature lookup including non-public members. Declaration in a subclass means an
     // override.
     System.Reflection.MethodInfo methodInfo = this.GetType().GetMethod(methodName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, methodTypes, null);
-    bool hasDerivedMethod = methodInfo.DeclaringType.IsSubclassOf(typeof(StringCallbackImpl));
-    return hasDerivedMethod;
+    return methodInfo.DeclaringType.IsSubclassOf(typeof(StringCallbackImpl));
   }
 
   private void SwigDirectorpin() {

@@ -42,8 +42,7 @@ public abstract class TwoByteArrayCallbackImpl : IDisposable {
   }
 
   public virtual bool unpin() {
-    bool ret = CommonPINVOKE.TwoByteArrayCallbackImpl_unpin(swigCPtr);
-    return ret;
+    return CommonPINVOKE.TwoByteArrayCallbackImpl_unpin(swigCPtr);
   }
 
   /// <summary>
@@ -74,8 +73,7 @@ public abstract class TwoByteArrayCallbackImpl : IDisposable {
   /// </summary>
   private bool SwigDerivedClassHasMethod(string methodName, Type[] methodTypes) {
     System.Reflection.MethodInfo methodInfo = this.GetType().GetMethod(methodName, System.Reflection.BindingFlags.Public | System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance, null, methodTypes, null);
-    bool hasDerivedMethod = methodInfo.DeclaringType.IsSubclassOf(typeof(TwoByteArrayCallbackImpl));
-    return hasDerivedMethod;
+    return methodInfo.DeclaringType.IsSubclassOf(typeof(TwoByteArrayCallbackImpl));
   }
 
   private void SwigDirectorpin() {
